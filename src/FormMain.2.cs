@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using velvaBex.Class;
 using MapxOper;
+using velvaBex.交通部;
 
 namespace velvaBex
 {
@@ -14,7 +15,6 @@ namespace velvaBex
 
         #region 构造函数
 
-        private IContainer components = null;
         public FormMain()
         {
             InitializeComponent();

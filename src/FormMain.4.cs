@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using AxMapXLib;
 using AxDxrOcxLib;
 using FindLivAndTv;
-using Encoding;
 using Cs3GDemo;
-using velvaBex.域名http;
 namespace velvaBex
 {
     public partial class FormMain : Form

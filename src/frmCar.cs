@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient; 
-using velvaBex.分控;
-using velvaBex.存储过滤;
 using velvaBex.交通部;
 using velvaBex;
 using velvaBex.信息管理;

@@ -116,8 +116,8 @@ namespace velvaBex
         /// <summary>
         /// Zoom anchor for the slider. 0 means not yet set.
         /// </summary>
-        private double xx = 0.0;
-        private double yy = 0.0;
+        public double xx = 0.0;
+        public double yy = 0.0;
         private IContainer components = null;
         private static DataTable dt = new DataTable();
 

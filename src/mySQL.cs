@@ -336,6 +336,25 @@ namespace velvaBex
 
 
 		/// <summary>
+		/// 执行一条带参数的语句
+		/// </summary>
+		public bool runSQl1(string sql, params SqlParameter[] parms)
+		{
+			try
+			{
+				Open();
+				SqlCommand cmd = cnn.CreateCommand();
+				cmd.CommandText = sql;
+				cmd.Parameters.AddRange(parms);
+				return cmd.ExecuteNonQuery() > 0;
+			}
+			catch(Exception)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// 读取LKSJ表
 		/// </summary>
 		/// <param name="sqlcom">sqlcom</param>

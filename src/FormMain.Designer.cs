@@ -1,0 +1,9 @@
+namespace velvaBex
+{
+    partial class FormMain
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace velvaBex
+{
+    public class FormWorkLog : Form
+    {
+        public FormWorkLog()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace velvaBex
+{
+    public class Formtimepan : Form
+    {
+        public Formtimepan(string sim)
+        {
+        }
+    }
+}

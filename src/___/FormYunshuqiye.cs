@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace velvaBex.交通部
+{
+    public class FormYunshuqiye : Form
+    {
+        public FormYunshuqiye()
+        {
+        }
+    }
+}

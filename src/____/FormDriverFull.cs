@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace velvaBex.信息管理
+{
+    public class FormDriverFull : Form
+    {
+        public FormDriverFull()
+        {
+        }
+    }
+}

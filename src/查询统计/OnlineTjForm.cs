@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace velvaBex.查询统计
+{
+    public class OnlineTjForm : Form
+    {
+        public OnlineTjForm()
+        {
+        }
+    }
+}
