@@ -1,7 +1,9 @@
 #!/bin/bash
-# Builds everything and runs the tests under Mono with a display.
+# Builds everything and runs the tests under Mono with a display and the platform stand-in.
 set -e
 cd "$(dirname "$0")"
-source ./display.sh
+db=$(mktemp -u /tmp/velvaBex-test.XXXXXX.db)
+source ./stubs.sh "$db"
 dotnet build src/velvaBex.csproj -nologo -v q
 dotnet test tests/velvaBex.Tests -nologo
+rm -f "$db"

@@ -6,6 +6,7 @@ namespace velvaBex
     {
         public AlarmForm()
         {
+            this.Text = "报警信息";
         }
 
         private static AlarmForm frm;

@@ -40,7 +40,7 @@ namespace velvaBex
         /// </summary>
         public void addMap()
         {
-            map.getFrom().MdiParent = this;
+            map.getFrom().TopLevel = false;
             map.getFrom().FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             map.getFrom().Parent = pmap;
             map.getFrom().Dock = System.Windows.Forms.DockStyle.Fill;
@@ -49,7 +49,7 @@ namespace velvaBex
             //地图历史报警列表
             try
             {
-                FormPicProgress.getForm().MdiParent = this;
+                FormPicProgress.getForm().TopLevel = false;
                 FormPicProgress.getForm().FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
                 FormPicProgress.getForm().Parent = panelRight1;
                 FormPicProgress.getForm().Dock = System.Windows.Forms.DockStyle.Fill;
@@ -63,7 +63,7 @@ namespace velvaBex
 
         public void addjkMap()
         {
-            mapjk.getFrom().MdiParent = this;
+            mapjk.getFrom().TopLevel = false;
             mapjk.getFrom().FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             mapjk.getFrom().Parent = pmapjk;
             mapjk.getFrom().Dock = System.Windows.Forms.DockStyle.Fill;
@@ -76,7 +76,7 @@ namespace velvaBex
 
         public void addnewposition()
         {
-            FormPosition.getForm().MdiParent = this;
+            FormPosition.getForm().TopLevel = false;
             FormPosition.getForm().FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             FormPosition.getForm().Parent = panbottom;
             FormPosition.getForm().Dock = System.Windows.Forms.DockStyle.Fill;
@@ -88,7 +88,7 @@ namespace velvaBex
 
         public void addFcar()
         {
-            frmCar.getForm().MdiParent = this;
+            frmCar.getForm().TopLevel = false;
             frmCar.getForm().Parent = panelTree;
             frmCar.getForm().FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 

@@ -555,6 +555,7 @@ namespace velvaBex
             {
                 Console.WriteLine(ee.Message);
             }
+			if (publicVar.quanxian.Equals("管理员")) initMenuAdmin(); else initMenu();
 			FormStart forst = new FormStart();
 			forst.note.Text = "正在初始化网络……";
 			forst.Show();

@@ -823,7 +823,7 @@ namespace velvaBex
         /// </summary>
         /// <param name="direct"></param>
         /// <returns></returns>
-        private string getDirectCH(int direct)
+        public string getDirectCH(int direct)
         {
             string str = "";
             try

@@ -1911,9 +1911,8 @@ namespace velvaBex
         }
 
         /// <summary>
-        /// Periodic update for the followed vehicle. In the MapX view the symbol is redrawn only
-        /// when the vehicle lies outside the visible bounds. The map re-centres unless
-        /// publicVar.map_to_lock is set.
+        /// Periodic update for the followed vehicle. In the MapX view the symbol is redrawn at the
+        /// new position. The map re-centres unless publicVar.map_to_lock is set.
         /// </summary>
         public void MoveMapbmp(string carcode)
         {
@@ -1947,10 +1946,8 @@ namespace velvaBex
                     }
                     else
                     {
-                        MapXLib.Rectangle bounds = this.mapMain.CtlBounds;
                         double lon = double.Parse(msg.lon);
                         double lat = double.Parse(msg.lat);
-                        if ((lon < bounds.XMin) || (lon > bounds.XMax) || (lat < bounds.YMin) || (lat > bounds.YMax))
                         {
                             string path = this.getCarBmb(msg) + new SymbleName().GetSymbleName(msg.fangxing);
                             ClearSymbol symbol = new ClearSymbol(getFrom().mapMain, msg.showcarcode, lon, lat, path, true);

@@ -6,6 +6,7 @@ namespace velvaBex.交通部
     {
         public FormShowPic()
         {
+            this.Text = "图片查看";
         }
 
         private static FormShowPic frm;
