@@ -8,7 +8,6 @@ namespace velvaBex.Tests
     /// <summary>
     /// The login and mySQL against the SQL Server stand-in that test.sh starts.
     /// </summary>
-    [Collection("program")]
     public class DbTests
     {
         private static int logins(string user)

@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace velvaBex.Tests
+{
+    [Collection("program")]
+    public class MainWindowTests
+    {
+        [Fact]
+        public void TheTreeHoldsTheAccountsVehiclesUnderTheirUnitAndTheStatusNamesTheUser()
+        {
+            string unit = ProgramFixture.Ui(() =>
+            {
+                TreeNode unitNode = null;
+                foreach (TreeNode type in frmCar.getForm().tvUserCar.Nodes[0].Nodes)
+                    foreach (TreeNode n in type.Nodes)
+                        if (n.Nodes.Count == 2) unitNode = n;
+                return unitNode.Text + ":" + unitNode.Nodes[0].Text + "=" + unitNode.Nodes[0].Tag + "," + unitNode.Nodes[1].Text + "=" + unitNode.Nodes[1].Tag;
+            });
+            Assert.Equal("监控中心[2辆]:测A00001=13700000001,测A00002=13700000002", unit);
+            Assert.Contains(ProgramFixture.User, ProgramFixture.Ui(() => FormMain.getForm().toolStripStatusLabel4.Text));
+        }
+
+        private static ToolStripItem menuItem(string text)
+        {
+            foreach (ToolStripMenuItem top in FormMain.getForm().menuStrip1.Items)
+                foreach (ToolStripItem item in top.DropDownItems)
+                    if (item.Text == text) return item;
+            return null;
+        }
+
+        [Fact]
+        public void AnAccountSeesOnlyTheMenuItemsItHasTheRightTo()
+        {
+            Assert.True(ProgramFixture.Ui(() => menuItem("车辆信息维护").Available && menuItem("车辆分配").Enabled));
+            Assert.False(ProgramFixture.Ui(() => menuItem("用户管理").Available || menuItem("用户管理").Enabled));
+        }
+
+        [Fact]
+        public void ClosingAsksBeforeItExits()
+        {
+            using (DialogCloser closer = new DialogCloser())
+            {
+                ProgramFixture.Ui(() => { FormMain.getForm().Close(); return 0; });
+                ProgramFixture.Wait(() => closer.Texts.Length > 0);
+                Assert.Contains("提示", closer.Texts);
+            }
+            Assert.True(ProgramFixture.Ui(() => FormMain.getForm().Visible && !FormMain.getForm().IsDisposed));
+        }
+    }
+}
