@@ -198,7 +198,10 @@ namespace AxMapXLib
             OnUiThread(delegate
             {
                 Invalidate();
-                if (MapViewChanged != null) MapViewChanged(this, EventArgs.Empty);
+                // The event reaches the program through COM, which hands a handler's exception
+                // back to the control, not to the code that changed the view.
+                try { if (MapViewChanged != null) MapViewChanged(this, EventArgs.Empty); }
+                catch (Exception e) { Console.WriteLine("MapViewChanged: " + e.Message); }
             });
         }
 

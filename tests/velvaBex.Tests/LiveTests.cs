@@ -41,7 +41,11 @@ namespace velvaBex.Tests
             Assert.Equal("东", rec.fangxing);
             Assert.Same(rec, publicVar.ReceiveInfosim[ProgramFixture.Sims[0]]);
             ProgramFixture.Wait(() => ProgramFixture.Ui(() => FormPosition.getForm().listView1.Items[ProgramFixture.Cars[0]] != null));
-            Assert.True(ProgramFixture.Ui(() => map.getFrom().mapMain.Layers.Item("templayer").FindFeature(ProgramFixture.Cars[0]) != null));
+            Assert.Equal("116.39,39.91", ProgramFixture.Ui(() =>
+            {
+                MapXLib.Feature symbol = map.getFrom().mapMain.Layers.Item("templayer").FindFeature(ProgramFixture.Cars[0]);
+                return symbol.CenterX + "," + map.getFrom().mapMain.CenterY;
+            }));
 
             ProgramFixture.Ui(() =>
             {
