@@ -1558,6 +1558,7 @@ namespace velvaBex
             this.panelRight.PerformLayout();
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
+            this.panbottom.ResumeLayout(false);
             this.panelLeft.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
