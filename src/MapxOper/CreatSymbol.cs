@@ -13,14 +13,7 @@ namespace MapxOper
 
         private static Layer layer(AxMap map)
         {
-            try
-            {
-                return map.Layers.Item("templayer");
-            }
-            catch
-            {
-                return map.Layers.CreateLayer("templayer", null, 1, 32, map.NumericCoordSys);
-            }
+            return map.Layers.Item("templayer");
         }
 
         /// <summary>

@@ -21,8 +21,7 @@ namespace MapxOper
         {
             if (System.IO.File.Exists(gstPath))
                 map.Geoset = gstPath;
-            if (map.Layers.Count == 0 || !map.Layers.Item(1).Name.Equals("templayer"))
-                map.Layers.CreateLayer("templayer", null, 1, 32, map.NumericCoordSys);
+            velvaBex.map.getFrom().initMap(map);
         }
     }
 }
