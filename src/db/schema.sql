@@ -97,7 +97,9 @@ CREATE TABLE MenuMsg (
 
 CREATE TABLE tcararea (
     simm nvarchar(20),
-    areamode nvarchar(50)
+    areaname nvarchar(50),
+    areamode nvarchar(50),
+    areatext nvarchar(4000)
 );
 
 CREATE TABLE TDeviceMsg (
