@@ -355,6 +355,29 @@ namespace velvaBex
 		}
 
 		/// <summary>
+		/// 执行一条带参数的查询
+		/// </summary>
+		public System.Data.DataTable GetDataTable(string sql, string tablename, params SqlParameter[] parms)
+		{
+			Open();
+			SqlDataAdapter da = new SqlDataAdapter(sql, cnn);
+			da.SelectCommand.CommandTimeout = 120;
+			da.SelectCommand.Parameters.AddRange(parms);
+			System.Data.DataTable dt = new System.Data.DataTable(tablename);
+			try
+			{
+				da.Fill(dt);
+			}
+			catch(Exception err)
+			{
+				publicVar.ini.inFile("err.txt", "GetDataTable" + err.Message);
+				System.Windows.Forms.MessageBox.Show("操作数据库时发生错误：" + err.Message);
+				dt = null;
+			}
+			return dt;
+		}
+
+		/// <summary>
 		/// 读取LKSJ表
 		/// </summary>
 		/// <param name="sqlcom">sqlcom</param>

@@ -113,3 +113,11 @@ CREATE TABLE T_show_Text (
     showFlag int,
     showtext nvarchar(500)
 );
+
+-- Terminal settings as the terminal answers a BM20 query (T20 line), one row a parameter (paraid as in paramsg)
+CREATE TABLE tcarset (
+    sim nvarchar(20),
+    paraid nvarchar(10),
+    paravalue nvarchar(500),
+    settime datetime
+);

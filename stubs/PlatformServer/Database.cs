@@ -1,6 +1,7 @@
 // Stands in for the platform's SQL Server database engine: runs T-SQL on an SQLite file after rewriting
 // the few T-SQL forms the project's SQL uses (TOP n, getdate(), charindex, len, isnull, N'...',
-// identity(1,1), INSERT ... (SELECT ...)). The file is made from schema.sql and seed.sql on first start.
+// INFORMATION_SCHEMA.TABLES, identity(1,1), INSERT ... (SELECT ...)). The file is made from schema.sql
+// and seed.sql on first start.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -239,6 +240,7 @@ static class TSql
         Form(@"\bcharindex\s*\(([^,()]+),([^,()]+)\)", "instr($2,$1)"),
         Form(@"\blen\s*\(", "length("),
         Form(@"\bisnull\s*\(", "ifnull("),
+        Form(@"\binformation_schema\.tables\b", "(select name as TABLE_NAME from sqlite_master where type='table')"),
         // DDL: the identity key becomes SQLite's rowid key; text columns compare case-insensitively as SQL Server's default collation does.
         Form(@"\b(?:big)?int\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)(?:\s+not\s+null)?(?:\s+primary\s+key)?", "integer primary key autoincrement"),
         // INSERT INTO t(cols) (SELECT ...): SQLite takes the select without the parentheses.
