@@ -14,7 +14,7 @@ namespace velvaBex.查询统计
             this.Text = "月单车日行驶里程油耗统计";
             loadCars(false);
             dtpBegin.CustomFormat = "yyyy-MM";
-            dtpEnd.Visible = false;
+            lblEnd.Visible = dtpEnd.Visible = false;
             lblBegin.Text = "月份：";
         }
 
