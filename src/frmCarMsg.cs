@@ -16,6 +16,7 @@ namespace velvaBex
         {
             this.Text = "查询车辆信息";
             lblCar.Visible = cmbCar.Visible = lblBegin.Visible = dtpBegin.Visible = lblEnd.Visible = dtpEnd.Visible = btnQuery.Visible = false;
+            dataGridView1.Top = 10;
             this.Load += new EventHandler(btnQuery_Click);
         }
 
