@@ -45,6 +45,7 @@ namespace velvaBex
             this.区域设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.区域设置ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.线路设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.区域管理ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.区域滞留ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.临时区域查询ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -437,6 +438,7 @@ namespace velvaBex
             this.区域设置ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.区域设置ToolStripMenuItem1,
             this.线路设置ToolStripMenuItem,
+            this.区域管理ToolStripMenuItem1,
             this.区域滞留ToolStripMenuItem,
             this.toolStripMenuItem2,
             this.临时区域查询ToolStripMenuItem});
@@ -454,6 +456,12 @@ namespace velvaBex
             this.线路设置ToolStripMenuItem.Name = "线路设置ToolStripMenuItem";
             this.线路设置ToolStripMenuItem.Text = "线路设置";
             this.线路设置ToolStripMenuItem.Click += new System.EventHandler(this.线路设置ToolStripMenuItem_Click);
+            // 
+            // 区域管理ToolStripMenuItem1
+            // 
+            this.区域管理ToolStripMenuItem1.Name = "区域管理ToolStripMenuItem1";
+            this.区域管理ToolStripMenuItem1.Text = "区域管理";
+            this.区域管理ToolStripMenuItem1.Click += new System.EventHandler(this.区域管理ToolStripMenuItem1_Click);
             // 
             // 区域滞留ToolStripMenuItem
             // 

@@ -125,6 +125,7 @@ namespace velvaBex
         private ToolStripMenuItem 拍照ToolStripMenuItem;
         private ToolStripMenuItem 录音ToolStripMenuItem1;
         private ToolStripMenuItem 线路设置ToolStripMenuItem;
+        private ToolStripMenuItem 区域管理ToolStripMenuItem1;
         private ToolStripMenuItem 区域设置ToolStripMenuItem1;
         private ToolStripSeparator toolStripMenuItem2;
         private ToolStripMenuItem 临时区域查询ToolStripMenuItem;

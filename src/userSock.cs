@@ -127,7 +127,7 @@ namespace velvaBex
             }
             try
             {
-                byte[] sentBytes = Encoding.Default.GetBytes(str + "\r\n");  //将字符串加入结束符，便于区分
+                byte[] sentBytes = Encoding.GetEncoding("GB2312").GetBytes(str + "\r\n");  //将字符串加入结束符，便于区分
 
                 netstream.Write(sentBytes, 0, sentBytes.Length);  //发送数据
                 netstream.Flush();
