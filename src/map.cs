@@ -507,6 +507,8 @@ namespace velvaBex
                                     catch
                                     {
                                     }
+                                    // A new measurement starts from nothing.
+                                    this.DisSum = 0.0;
                                     break;
 
                                 case (int) PolyToolFlagConstants.miPolyToolEnd:
@@ -2037,6 +2039,7 @@ namespace velvaBex
             try
             {
                 frmSeachMap.getForm().tabControl1.SelectedIndex = 0;
+                FormMain.getForm().find_Time_Postion_map();
             }
             catch
             {

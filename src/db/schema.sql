@@ -113,3 +113,10 @@ CREATE TABLE T_show_Text (
     showFlag int,
     showtext nvarchar(500)
 );
+
+-- system areas and routes drawn on the map (FormSys_Area1/2/3, FormXlsys); areatext as in tcararea
+CREATE TABLE tsysarea (
+    areaname nvarchar(50),
+    areamode nvarchar(50),
+    areatext nvarchar(4000)
+);

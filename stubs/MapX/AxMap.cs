@@ -17,7 +17,8 @@
 //   any other custom tool          on release raises ToolUsed with x1 y1 where the button went down
 //                                  and x2 y2 where it came up, in map coordinates
 // The wheel halves or doubles the zoom. Centre and zoom changes raise MapViewChanged.
-// Geoset only records the file name: the layers are filled through MapXLib.Layers (see MapXLib.cs).
+// Geoset: setting a new file name loads that geoset in place of all layers (see Layers.Load in
+// MapXLib.cs for its plain-text form) and shows all of it; the same name again changes nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -69,6 +70,7 @@ namespace AxMapXLib
     {
         private readonly Dictionary<int, int> customTools = new Dictionary<int, int>();
         private double centerX, centerY, zoom = 1000.0;
+        private string geoset = "";
         private ToolConstants currentTool = ToolConstants.miArrowTool;
         private CursorConstants mousePointer = CursorConstants.miArrowCursor;
         private Points poly;
@@ -81,7 +83,6 @@ namespace AxMapXLib
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             BackColor = Color.FromArgb(242, 239, 233);
-            Geoset = "";
             TitleText = "";
             MapUnit = MapUnitConstants.miUnitKilometer;
         }
@@ -96,7 +97,17 @@ namespace AxMapXLib
 
         public Layers Layers { get; }
         public AxHost.State OcxState { get; set; }
-        public string Geoset { get; set; }
+        public string Geoset
+        {
+            get { return geoset; }
+            set
+            {
+                if (value == geoset) return;
+                geoset = value ?? "";
+                MapXLib.Rectangle all = Layers.Load(geoset);
+                if (all != null) ZoomTo(Math.Max(1, Geo.Km(all.XMin, all.YMin, all.XMax, all.YMin)), (all.XMin + all.XMax) / 2, (all.YMin + all.YMax) / 2);
+            }
+        }
         public string TitleText { get; set; }
         public MapUnitConstants MapUnit { get; set; }
         /// <summary>Longitude/latitude is the only coordinate system here; layers take it as given.</summary>

@@ -26,6 +26,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -331,6 +333,38 @@ namespace MapXLib
             lock (items) items.Clear();
             AnimationLayer = null;
             map.Redraw();
+        }
+
+        /// <summary>
+        /// Replaces the layers with those of a geoset file, plain UTF-8 text, one feature a line:
+        /// "layer|name|x,y x,y ..." in longitude,latitude. One point makes a point, a list whose
+        /// last point is its first a polygon, any other list a line. The layers come in the order
+        /// they first appear, the first on top; a line starting with # is a comment. "" leaves
+        /// the map empty. Returns the extent of the features, or null when there are none.
+        /// </summary>
+        internal Rectangle Load(string path)
+        {
+            RemoveAll();
+            Rectangle extent = null;
+            foreach (string line in path.Length == 0 ? new string[0] : File.ReadAllLines(path))
+            {
+                string[] f = line.Split('|');
+                if (f.Length < 3 || line.StartsWith("#")) continue;
+                Layer layer = Snapshot().FirstOrDefault(l => l.Name == f[0]) ?? Add(f[0]);
+                Points points = new Points();
+                foreach (string xy in f[2].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] p = xy.Split(',');
+                    points.AddXY(double.Parse(p[0], CultureInfo.InvariantCulture), double.Parse(p[1], CultureInfo.InvariantCulture));
+                }
+                Point first = points.Item(1), last = points.Item(points.Count);
+                Feature feature = points.Count == 1 ? layer.AddFeature(f[1], first.X, first.Y)
+                    : layer.AddFeature(f[1], points, first.X == last.X && first.Y == last.Y);
+                if (extent == null) { extent = new Rectangle(); extent.Set(first.X, first.Y, first.X, first.Y); }
+                extent.Set(Math.Min(extent.XMin, feature.xs.Min()), Math.Min(extent.YMin, feature.ys.Min()),
+                    Math.Max(extent.XMax, feature.xs.Max()), Math.Max(extent.YMax, feature.ys.Max()));
+            }
+            return extent;
         }
 
         /// <summary>Shows the layers, top first, with their feature counts.</summary>
