@@ -74,7 +74,6 @@ namespace velvaBex
                     points.AddXY(double.Parse(r[1].ToString()), double.Parse(r[2].ToString()));
                 }
             }
-            Text = "轨迹回放|" + comboBox1.Text.Trim() + "：" + listView1.Items.Count + "个定位";
             if (points.Count < 1)
             {
                 MessageBox.Show("该时段没有定位数据！", "提示");
@@ -205,6 +204,7 @@ namespace velvaBex
             this.listView1.Columns.Add("状态", 60);
             this.listView1.FullRowSelect = true;
             this.listView1.HideSelection = false;
+            this.listView1.MultiSelect = false;
             this.listView1.Location = new System.Drawing.Point(10, 70);
             this.listView1.Size = new System.Drawing.Size(440, 220);
             this.listView1.View = System.Windows.Forms.View.Details;

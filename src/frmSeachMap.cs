@@ -34,6 +34,7 @@ namespace velvaBex
         public Button button2;
         public Button button3;
         public Button button8;
+        public Button button4;
         public ListView listView1;
         public ListView listView2;
 
@@ -119,6 +120,17 @@ namespace velvaBex
             }
         }
 
+        /// <summary>
+        /// 所选车辆（左侧车辆树）的轨迹回放
+        /// </summary>
+        private void button4_Click(object sender, EventArgs e)
+        {
+            FrmTrackReplay replay = new FrmTrackReplay();
+            replay.comboBox1.Text = FormMain.getForm().getTvCarcode();
+            replay.simm = FormMain.getForm().getTvSim();
+            replay.Show();
+        }
+
         private void InitializeComponent()
         {
             this.tabControl1 = new System.Windows.Forms.TabControl();
@@ -146,6 +158,7 @@ namespace velvaBex
             this.button2 = new System.Windows.Forms.Button();
             this.button3 = new System.Windows.Forms.Button();
             this.button8 = new System.Windows.Forms.Button();
+            this.button4 = new System.Windows.Forms.Button();
             this.listView1 = new System.Windows.Forms.ListView();
             this.listView2 = new System.Windows.Forms.ListView();
             this.tabControl1.SuspendLayout();
@@ -162,6 +175,7 @@ namespace velvaBex
             this.tabPage1.Controls.Add(this.groupBox1);
             this.tabPage1.Controls.Add(this.groupBox2);
             this.tabPage1.Controls.Add(this.groupBox3);
+            this.tabPage1.Controls.Add(this.button4);
             this.tabPage1.Text = "地图查车";
             // 
             // tabPage2
@@ -303,8 +317,15 @@ namespace velvaBex
             // 
             this.groupBox3.Controls.Add(this.listView2);
             this.groupBox3.Location = new System.Drawing.Point(5, 195);
-            this.groupBox3.Size = new System.Drawing.Size(330, 200);
+            this.groupBox3.Size = new System.Drawing.Size(330, 170);
             this.groupBox3.Text = "查询结果";
+            // 
+            // button4
+            // 
+            this.button4.Location = new System.Drawing.Point(5, 370);
+            this.button4.Size = new System.Drawing.Size(90, 25);
+            this.button4.Text = "轨迹回放";
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // listView2
             // 
