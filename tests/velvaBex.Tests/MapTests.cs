@@ -153,5 +153,36 @@ namespace velvaBex.Tests
             while (!(line = terminal.ReadLine()).Contains("BM21")) { }
             Assert.Equal("*HQ," + ProgramFixture.Sims[0] + ",BM21,1,西城停车场,(" + rows.Rows[0][1] + "),#", line);
         }
+
+        [Fact]
+        public void TrackReplayListsTheStoredPositionsBetweenTwoTimesAcrossMonthTablesAndStepsTheVehicleAlongThem()
+        {
+            string car = ProgramFixture.Cars[1];
+            foreach (string month in new[] { "202510", "202511" })
+                publicVar.mySql.runSQl1("create table HISTORYINFO" + month + " (vehicleno nvarchar(50), alarmtime datetime, LONGITUDE float, LATITUDE float, SPEED float, DIRECTION int, STATUS nvarchar(500))");
+            string[] rows = { "202510|2025-10-31 22:00:00|116.38", "202511|2025-11-01 00:10:00|116.42", "202510|2025-10-31 23:30:00|116.4", "202510|2025-10-31 23:50:00|116.41" };
+            foreach (string row in rows)
+            {
+                string[] f = row.Split('|');
+                publicVar.mySql.runSQl1("insert into HISTORYINFO" + f[0] + "(vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,DIRECTION,STATUS) values(@v,@t,@x,39.91,40,90,'S00')",
+                    new SqlParameter("@v", car), new SqlParameter("@t", DateTime.Parse(f[1])), new SqlParameter("@x", double.Parse(f[2])));
+            }
+            string shown = ProgramFixture.Ui(() =>
+            {
+                FrmTrackReplay replay = new FrmTrackReplay();
+                replay.Show();
+                replay.comboBox1.Text = car;
+                replay.dateTimePicker1.Value = new DateTime(2025, 10, 31, 23, 0, 0);
+                replay.dateTimePicker2.Value = new DateTime(2025, 11, 1, 1, 0, 0);
+                replay.button1_Click(null, EventArgs.Empty);
+                replay.timer1_Tick(null, EventArgs.Empty);
+                string text = "";
+                foreach (ListViewItem item in replay.listView1.Items) text += item.SubItems[1].Text + ",";
+                text += mapMain.Layers.Item("templayer").FindFeature(car + "[回放]").CenterX + "," + (mapMain.Layers.Item("templayer").FindFeature("轨迹回放") != null);
+                replay.Close();
+                return text + "," + (mapMain.Layers.Item("templayer").FindFeature("轨迹回放") != null);
+            });
+            Assert.Equal("116.4,116.41,116.42,116.4,True,False", shown);
+        }
     }
 }
