@@ -121,3 +121,10 @@ CREATE TABLE tcarset (
     paravalue nvarchar(500),
     settime datetime
 );
+
+-- system areas and routes drawn on the map (FormSys_Area1/2/3, FormXlsys); areatext as in tcararea
+CREATE TABLE tsysarea (
+    areaname nvarchar(50),
+    areamode nvarchar(50),
+    areatext nvarchar(4000)
+);

@@ -86,7 +86,7 @@ namespace velvaBex.查询统计
             {
                 string name = "HISTORYINFO" + m.ToString("yyyyMM");
                 if (tables != null && tables.Select("TABLE_NAME='" + name + "'").Length > 0)
-                    sql += (sql.Length > 0 ? " union all " : "") + "select vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,STATUS from " + name;
+                    sql += (sql.Length > 0 ? " union all " : "") + "select vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,DIRECTION,STATUS from " + name;
             }
             if (sql.Length < 1) return new DataTable();
             List<SqlParameter> ps = new List<SqlParameter>();
