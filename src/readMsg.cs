@@ -39,6 +39,11 @@ namespace velvaBex
             {
                 string[] f = line.Trim().Split(',');
                 string code = f[2].ToUpper();
+                if (code.Equals("BS07"))
+                {
+                    FormMain.getForm().BeginInvoke(new MethodInvoker(delegate { velvaBex.Forms.FormOperation.answer(f); }));
+                    return;
+                }
                 if (!f[0].EndsWith("*HQ") || !(code.Equals("T00") || code.Equals("T22")) || f.Length < 10)
                     return;
                 DataRow[] cars = publicVar.Table.Select("sim='" + f[1].Replace("'", "''") + "'");

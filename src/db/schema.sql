@@ -113,3 +113,37 @@ CREATE TABLE T_show_Text (
     showFlag int,
     showtext nvarchar(500)
 );
+
+-- 平台报警区域和线路（FormSysArea_Send / FormXLsend）：areamode 同 tcararea，alarmtype 报警类型
+CREATE TABLE tplatarea (
+    simm nvarchar(20),
+    carcode nvarchar(50),
+    areaname nvarchar(50),
+    areamode nvarchar(50),
+    areatext nvarchar(4000),
+    alarmtype nvarchar(50)
+);
+
+-- 车辆自动拍照（FormAotoPhoto）：每天 begintime 到 endtime 每 spacetime 分钟拍一次
+CREATE TABLE tautophoto (
+    simm nvarchar(20),
+    carcode nvarchar(50),
+    begintime nvarchar(10),
+    endtime nvarchar(10),
+    spacetime int,
+    channel int
+);
+
+-- 区域滞留（FormAreaStop）：在终端区域 areaname 内停留超过 staytime 分钟报警
+CREATE TABLE tareastop (
+    simm nvarchar(20),
+    carcode nvarchar(50),
+    areaname nvarchar(50),
+    staytime int
+);
+
+-- 分道路限速（FormDaolu）
+CREATE TABLE troadspeed (
+    roadname nvarchar(100),
+    maxspeed int
+);
