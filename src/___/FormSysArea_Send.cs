@@ -128,7 +128,7 @@ namespace velvaBex.交通部
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(165, 15);
-            this.label1.Text = title.Contains("线路") ? "线路名称：" : "区域名称：";
+            this.label1.Text = title.Contains("线") ? "线路名称：" : "区域名称：";
             // 
             // label2
             // 
