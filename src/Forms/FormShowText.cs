@@ -12,13 +12,18 @@ namespace velvaBex.Forms
     {
         public TextBox txtShow;
         public Button btnSave;
+        private string treeCode = publicVar.qydm;
 
         public FormShowText()
         {
             InitializeComponent();
-            DataTable dt = publicVar.mySql.GetDataTable("select showtext from T_show_Text where showFlag=1 and TreeCode=@q", "a", new SqlParameter("@q", publicVar.qydm));
+            // 与 FormMain_Load 取同一行：TreeCode 以用户区域代码开头的第一行
+            DataTable dt = publicVar.mySql.GetDataTable("select TreeCode,showtext from T_show_Text where showFlag=1 and TreeCode like @q", "a", new SqlParameter("@q", publicVar.qydm + "%"));
             if (dt != null && dt.Rows.Count > 0)
+            {
+                treeCode = dt.Rows[0]["TreeCode"].ToString();
                 txtShow.Text = dt.Rows[0]["showtext"].ToString().Trim();
+            }
         }
 
         public void btnSave_Click(object sender, EventArgs e)
@@ -29,8 +34,8 @@ namespace velvaBex.Forms
                 MessageBox.Show("请输入显示内容", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (!publicVar.mySql.runSQl1("update T_show_Text set showtext=@t,showFlag=1 where TreeCode=@q", new SqlParameter("@t", text), new SqlParameter("@q", publicVar.qydm)))
-                publicVar.mySql.runSQl1("insert into T_show_Text(TreeCode,showFlag,showtext) values(@q,1,@t)", new SqlParameter("@t", text), new SqlParameter("@q", publicVar.qydm));
+            if (!publicVar.mySql.runSQl1("update T_show_Text set showtext=@t,showFlag=1 where TreeCode=@q", new SqlParameter("@t", text), new SqlParameter("@q", treeCode)))
+                publicVar.mySql.runSQl1("insert into T_show_Text(TreeCode,showFlag,showtext) values(@q,1,@t)", new SqlParameter("@t", text), new SqlParameter("@q", treeCode));
             FormMain.getForm().linkLabel2.Text = text;
             UserFun.insertlog("设置显示内容：" + text);
             this.Close();

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
@@ -180,6 +181,7 @@ namespace velvaBex.Tests
         [Fact]
         public void TheSavedBannerTextIsWhatTheMainWindowReads()
         {
+            ProgramFixture.Ui(() => publicVar.mySql.runSQl1("insert into T_show_Text(TreeCode,showFlag,showtext) values(@q,1,'old')", new SqlParameter("@q", publicVar.qydm + "01")));
             run(() => { FormShowText form = new FormShowText(); form.txtShow.Text = "安全行车"; form.btnSave_Click(null, null); });
             DataRow dr = ProgramFixture.Ui(() => publicVar.mySql.GetRowRecord("Select * from T_show_Text where showFlag=1 and TreeCode like '" + publicVar.qydm + "%'"));
             Assert.Equal("安全行车", dr["showtext"].ToString().Trim());
