@@ -6,7 +6,7 @@ namespace velvaBex
 {
     /// <summary>
     /// 给在地图上画出的区域或线路起名并保存。终端区域：所选车辆（左侧车辆树，未选时位置列表）的每个
-    /// SIM 卡号存一行 tcararea，并下发 BM21；系统区域（FormSys_Area1/2/3、FormXlsys）存入 tsysarea。
+    /// SIM 卡号存一行 tcararea，并下发 BM21；系统区域（FormSys_Area1/2/3、FormXlsys）存入 tplatarea，不带车辆，供平台区域报警选用。
     /// </summary>
     public class FormAreaSave : Form
     {
@@ -62,7 +62,7 @@ namespace velvaBex
                 return;
             }
             if (sim == null)
-                publicVar.mySql.runSQl1("insert into tsysarea(areaname,areamode,areatext) values(@n,@m,@t)",
+                publicVar.mySql.runSQl1("insert into tplatarea(areaname,areamode,areatext) values(@n,@m,@t)",
                     new SqlParameter("@n", name), new SqlParameter("@m", areamode), new SqlParameter("@t", areatext));
             else if (sim.Length < 1)
             {

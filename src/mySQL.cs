@@ -145,11 +145,12 @@ namespace velvaBex
 				System.Windows.Forms.MessageBox.Show("操作数据库时发生错误："+er.ToString());
 			}
 		}
-		public System.Data.DataTable GetDataTable(string sql,string tablename)
+		public System.Data.DataTable GetDataTable(string sql,string tablename, params SqlParameter[] parms)
 		{
 			Open();
 			System.Data.SqlClient.SqlDataAdapter da=new System.Data.SqlClient.SqlDataAdapter();
 			da.SelectCommand=new SqlCommand(sql,cnn);
+			da.SelectCommand.Parameters.AddRange(parms);
 			da.SelectCommand.CommandTimeout=120;
 			System.Data.DataTable dt=new System.Data.DataTable();
 			try
@@ -352,29 +353,6 @@ namespace velvaBex
 			{
 				return false;
 			}
-		}
-
-		/// <summary>
-		/// 执行一条带参数的查询
-		/// </summary>
-		public System.Data.DataTable GetDataTable(string sql, string tablename, params SqlParameter[] parms)
-		{
-			Open();
-			SqlDataAdapter da = new SqlDataAdapter(sql, cnn);
-			da.SelectCommand.CommandTimeout = 120;
-			da.SelectCommand.Parameters.AddRange(parms);
-			System.Data.DataTable dt = new System.Data.DataTable(tablename);
-			try
-			{
-				da.Fill(dt);
-			}
-			catch(Exception err)
-			{
-				publicVar.ini.inFile("err.txt", "GetDataTable" + err.Message);
-				System.Windows.Forms.MessageBox.Show("操作数据库时发生错误：" + err.Message);
-				dt = null;
-			}
-			return dt;
 		}
 
 		/// <summary>
