@@ -355,6 +355,28 @@ namespace velvaBex
 		}
 
 		/// <summary>
+		/// 带参数的查询，失败时返回 null
+		/// </summary>
+		public System.Data.DataTable GetDataTable(string sql, string tablename, params SqlParameter[] parms)
+		{
+			try
+			{
+				Open();
+				SqlDataAdapter da = new SqlDataAdapter(sql, cnn);
+				da.SelectCommand.Parameters.AddRange(parms);
+				System.Data.DataTable dt = new System.Data.DataTable(tablename);
+				da.Fill(dt);
+				da.SelectCommand.Parameters.Clear();
+				return dt;
+			}
+			catch(Exception err)
+			{
+				publicVar.ini.inFile("err.txt", "GetDataTable" + err.Message);
+				return null;
+			}
+		}
+
+		/// <summary>
 		/// 读取LKSJ表
 		/// </summary>
 		/// <param name="sqlcom">sqlcom</param>

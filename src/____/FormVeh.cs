@@ -363,7 +363,7 @@ namespace velvaBex.信息管理
                        
                         return;
                     }
-                    sql = "insert into tcars(" + strSqlcondition + ") values (" + strSqlcondition1 + ")";
+                    sql = "insert into tcars(carcode," + strSqlcondition + ") values ('" + carcode + "'," + strSqlcondition1 + ")";
                     if (publicVar.mySql.runSQl(sql))
                     {
                             sql = "insert into tuserscars(userid,carcode) (select userid,'" + carcode + "' from tusers where unitcode like'" + treecode + "%' or userid ='" + SqlText(publicVar.loginname) + "')";

@@ -113,3 +113,34 @@ CREATE TABLE T_show_Text (
     showFlag int,
     showtext nvarchar(500)
 );
+
+CREATE TABLE tdrivers (
+    id int identity(1,1) primary key,
+    drivername nvarchar(50),
+    tel nvarchar(50),
+    driverno nvarchar(50),
+    carcode nvarchar(50)
+);
+
+CREATE TABLE tcongyerenyuan (
+    id int identity(1,1) primary key,
+    rname nvarchar(50),
+    idcard nvarchar(50),
+    certno nvarchar(50),
+    qiyename nvarchar(100),
+    tel nvarchar(50)
+);
+
+CREATE TABLE tyunshuqiye (
+    id int identity(1,1) primary key,
+    qiyename nvarchar(100),
+    licenceno nvarchar(50),
+    contact nvarchar(50),
+    tel nvarchar(50),
+    address nvarchar(200)
+);
+
+CREATE TABLE tcity (
+    citycode nvarchar(10),
+    cityname nvarchar(50)
+);
