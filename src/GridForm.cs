@@ -68,6 +68,7 @@ namespace velvaBex
 
         internal virtual void add()
         {
+            dt.DefaultView.Sort = "";
             dt.Rows.Add(dt.NewRow());
             dataGridView1.CurrentCell = dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[dt.Columns[0].ColumnName == "id" ? 1 : 0];
         }

@@ -34,6 +34,7 @@ namespace velvaBex.信息管理
         {
             bool del = Text.IndexOf("注销") > -1;
             button3.Text = del ? "恢复" : "注销";
+            button1.Visible = !del;
             where = "where " + (del ? "isdel='是'" : "(isdel<>'是' or isdel is null)") + " and carcode like @k and carcode in (select carcode from tuserscars where userid=@u) order by carcode";
             parms = new SqlParameter[] { new SqlParameter("@k", "%" + textBox1.Text.Trim() + "%"), new SqlParameter("@u", publicVar.loginname) };
             base.load();
