@@ -171,6 +171,7 @@ namespace velvaBex
 					dt=null;
 			}
 
+			da.SelectCommand.Parameters.Clear();
 			Close();
 			return dt;
 		}
