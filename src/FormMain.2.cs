@@ -467,10 +467,10 @@ namespace velvaBex
                 string carcode = FormPosition.getForm().toolLvkeytext.Text.Trim();
                 if (carcode == "") return 0;
                 // The key text looks like "code[...]", so only the part before '[' is used as the
-                // file prefix. For example "A123[x]" matches pic\A123*.jpg. A missing pic folder
+                // file prefix. For example "A123[x]" matches pic\A123*.jpg and *.jpeg. A missing pic folder
                 // gives 0.
                 carcode = carcode.Split('[')[0].Trim();
-                string[] str = System.IO.Directory.GetFiles(Application.StartupPath + "\\pic", carcode + "*.jpg");
+                string[] str = System.IO.Directory.GetFiles(publicVar.picSavePath, carcode + "*.jp*g");
                 return str.Length;
 
             }

@@ -118,12 +118,12 @@ namespace velvaBex
                                 // The match is made on the file name without its folder. For node
                                 // text such as "ABC[x]", only "ABC" is compared, and it must sit
                                 // at position 0 of the file name.
-                                if ((filename.Substring(filename.LastIndexOf('\\') + 1).IndexOf(tn.Text.Split('[')[0]) == 0))
+                                if ((Path.GetFileName(filename).IndexOf(tn.Text.Split('[')[0]) == 0))
                                 {
                                     // Image index 2 marks a photo leaf. treeViewUser_AfterSelect
                                     // opens only nodes with that index, and it reads the Tag as a
                                     // file path.
-                                    TreeNode tntmp = new TreeNode(filename.Substring(filename.LastIndexOf('\\') + 1), 2, 2);
+                                    TreeNode tntmp = new TreeNode(Path.GetFileName(filename), 2, 2);
                                     tntmp.Tag = filename;
                                     // Inserting at position 0 puts each new file before the ones
                                     // added earlier, so files appear in the reverse of the order
@@ -304,7 +304,7 @@ namespace velvaBex
                     }
                     else
                     {
-                        Image img = Image.FromFile(e.Node.Tag.ToString());
+                        Image img = Image.FromStream(File.OpenRead(e.Node.Tag.ToString()));
                         pictureBox1.Width = img.Width;
                         pictureBox1.Height = img.Height;
                         piccontrol = (float)img.Width / (float)img.Height;

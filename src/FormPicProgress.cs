@@ -81,6 +81,22 @@ namespace velvaBex
             }
         }
 
+        /// <summary>
+        /// 照片包到达：进度行显示收到的包数，收完后如"照片收完,强制保存"保存并显示
+        /// </summary>
+        public void showPic(PicData pd, bool end)
+        {
+            string lost = pd.PicIsOK;
+            int got = pd.blockcount - (lost.Length > 0 ? lost.Split(',').Length : 0);
+            AddAlarmCar(new ListViewItem(new string[] { pd.carcode, pd.carcode + " 正在接收照片 " + got + "/" + pd.blockcount, pd.simm }));
+            if (end)
+            {
+                foreach (ListViewItem item in listViewPic.Items)
+                    item.Selected = item.Text == pd.carcode;
+                照片收完强制保存ToolStripMenuItem_Click(null, EventArgs.Empty);
+            }
+        }
+
         private void Carinfo_Click(object sender, EventArgs e)
         {
             try
@@ -97,7 +113,7 @@ namespace velvaBex
                             {
                                 if (d.Key.ToString().Equals(picsim))
                                 {
-                                    string[] ddd = (string[])d.Value;
+                                    string[] ddd = ((PicData)d.Value).picdata;
                                     string picA = "";
                                     for (int dd = 0; dd < ddd.Length; dd++)
                                     {
@@ -120,7 +136,7 @@ namespace velvaBex
                                             }
                                         }
                                         catch { }
-                                        savename = publicVar.picSavePath + "\\" +picsim+"-" + DateTime.Now.ToLongDateString() + " " + DateTime.Now.Hour.ToString() + "点" + DateTime.Now.Minute.ToString() + "分" + DateTime.Now.Second.ToString() + "秒." + mt.GetvideoFormat(picinfo[2]);
+                                        savename = publicVar.picSavePath + "\\" + ((PicData)d.Value).carcode + "-" + DateTime.Now.ToLongDateString() + " " + DateTime.Now.Hour.ToString() + "点" + DateTime.Now.Minute.ToString() + "分" + DateTime.Now.Second.ToString() + "秒." + mt.GetvideoFormat(picinfo[2]);
                                         FileStream oFileStream = File.Create(savename);
 
                                         picAll = picAll.Substring(0, 2 * (picAll.Length / 2));
@@ -137,7 +153,7 @@ namespace velvaBex
 
                                         try
                                         {
-                                            Image im = Image.FromFile(savename);
+                                            Image im = Image.FromStream(File.OpenRead(savename));
                                             Graphics bbg = Graphics.FromImage(im);
                                             bbg.DrawString(savename.Substring(savename.LastIndexOf("\\") + 1), new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
                                     FormPosition.getForm().pictureBox1.Image = im;
@@ -207,7 +223,7 @@ namespace velvaBex
                                             }
                                         }
                                         catch { }
-                                        savename = publicVar.picSavePath + "\\" + picsim + "-" + DateTime.Now.ToLongDateString() + " " + DateTime.Now.Hour.ToString() + "点" + DateTime.Now.Minute.ToString() + "分" + DateTime.Now.Second.ToString() + "秒." + mt.GetvideoFormat(ddd.videoFormat);
+                                        savename = publicVar.picSavePath + "\\" + ddd.carcode + "-" + DateTime.Now.ToLongDateString() + " " + DateTime.Now.Hour.ToString() + "点" + DateTime.Now.Minute.ToString() + "分" + DateTime.Now.Second.ToString() + "秒." + mt.GetvideoFormat(ddd.videoFormat);
                                         FileStream oFileStream = File.Create(savename);
 
                                         picAll = picAll.Substring(0, 2 * (picAll.Length / 2));
@@ -224,7 +240,7 @@ namespace velvaBex
 
                                         try
                                         {
-                                            Image im = Image.FromFile(savename);
+                                            Image im = Image.FromStream(File.OpenRead(savename));
                                             Graphics bbg = Graphics.FromImage(im);
                                             bbg.DrawString(savename.Substring(savename.LastIndexOf("\\") + 1), new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
 

@@ -85,6 +85,12 @@ namespace velvaBex
                 }
         }
 
+        private void pictureBox1_DoubleClick(object sender, EventArgs e)
+        {
+            if (pictureBox1.Image != null)
+                FormShowPic.getForm().showPic(pictureBox1.Name);
+        }
+
         private void InitializeComponent()
         {
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
@@ -147,6 +153,7 @@ namespace velvaBex
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Right;
             this.pictureBox1.Size = new System.Drawing.Size(160, 120);
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBox1.DoubleClick += new System.EventHandler(this.pictureBox1_DoubleClick);
             // 
             // label1
             // 

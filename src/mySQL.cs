@@ -145,11 +145,12 @@ namespace velvaBex
 				System.Windows.Forms.MessageBox.Show("操作数据库时发生错误："+er.ToString());
 			}
 		}
-		public System.Data.DataTable GetDataTable(string sql,string tablename)
+		public System.Data.DataTable GetDataTable(string sql,string tablename, params SqlParameter[] parms)
 		{
 			Open();
 			System.Data.SqlClient.SqlDataAdapter da=new System.Data.SqlClient.SqlDataAdapter();
 			da.SelectCommand=new SqlCommand(sql,cnn);
+			da.SelectCommand.Parameters.AddRange(parms);
 			da.SelectCommand.CommandTimeout=120;
 			System.Data.DataTable dt=new System.Data.DataTable();
 			try

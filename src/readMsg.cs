@@ -39,6 +39,10 @@ namespace velvaBex
             {
                 string[] f = line.Trim().Split(',');
                 string code = f[2].ToUpper();
+                if (code.Equals("BM50"))
+                    readPic(f);
+                if (code.Equals("BS16"))
+                    superVise(f);
                 if (!f[0].EndsWith("*HQ") || !(code.Equals("T00") || code.Equals("T22")) || f.Length < 10)
                     return;
                 DataRow[] cars = publicVar.Table.Select("sim='" + f[1].Replace("'", "''") + "'");
@@ -104,6 +108,61 @@ namespace velvaBex
                 FormMain.getForm().ShowGroupBox(rec);
             if (rec.alarmState.Length > 0)
                 FormPicProgress.getForm().AddAlarmCar(new ListViewItem(new string[] { rec.showcarcode, rec.alarmState, rec.simm }));
+        }
+
+        /// <summary>
+        /// 照片包 *HQ,sim,BM50,多媒体ID,类型,格式,事件项,通道,总包数,包序号(0起),数据(十六进制),#
+        /// </summary>
+        private void readPic(string[] f)
+        {
+            DataRow[] cars = publicVar.Table.Select("sim='" + f[1].Replace("'", "''") + "'");
+            if (cars.Length < 1)
+                return;
+            PicData pd = (PicData)publicVar.picList[f[1]];
+            if (pd == null || !pd.videoId.Equals(f[3]))
+            {
+                pd = new PicData(f[1]);
+                pd.simm = f[1];
+                pd.carcode = cars[0]["carcode"].ToString().Trim();
+                pd.videoId = f[3];
+                pd.videoType = f[4];
+                pd.videoFormat = f[5];
+                pd.videoFlag = f[6];
+                pd.picChannel = f[7];
+                pd.BlockCount = int.Parse(f[8]);
+                publicVar.picList[f[1]] = pd;
+                publicVar.picList2[f[1]] = new string[] { f[3], f[4], f[5], f[6], f[7] };
+            }
+            pd.SetPicData(int.Parse(f[9]), f[10]);
+            bool end = !pd.isend && pd.PicIsOK.Length == 0;
+            if (end)
+                pd.isend = true;
+            FormMain.getForm().BeginInvoke(new MethodInvoker(delegate { FormPicProgress.getForm().showPic(pd, end); }));
+        }
+
+        /// <summary>
+        /// 上级平台报警督办 *HQ,sim,BS16,督办ID,车牌号,车牌颜色,报警来源,报警类型,报警时间,督办级别,督办人,电话,Email,督办截止时间,#
+        /// </summary>
+        private void superVise(string[] f)
+        {
+            alarmSuperVisor asv = new alarmSuperVisor();
+            asv.alarmId = f[3];
+            asv.vhlNo = f[4];
+            asv.vhlColor = mt.GetvhlColor(f[5]);
+            asv.warnSrc = mt.GetwarnSrc(f[6]);
+            asv.warnType = mt.GetBS16(f[7]);
+            asv.warnTime = f[8];
+            asv.supervisionLevel = f[9];
+            asv.superVisor = f[10];
+            asv.superVisiorTel = f[11];
+            asv.superVisorEmail = f[12];
+            asv.superVisorFinishedTime = f[13];
+            publicVar.alarmSV[asv.alarmId] = asv;
+            FormMain.getForm().BeginInvoke(new MethodInvoker(delegate
+            {
+                FormalarmSuperVisor.getForm().initForm();
+                FormalarmSuperVisor.getForm().Show();
+            }));
         }
     }
 }

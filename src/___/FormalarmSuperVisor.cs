@@ -10,6 +10,14 @@ namespace velvaBex.交通部
             InitializeComponent();
         }
 
+        private static FormalarmSuperVisor frm;
+
+        public static FormalarmSuperVisor getForm()
+        {
+            if (frm == null || frm.IsDisposed) frm = new FormalarmSuperVisor();
+            return frm;
+        }
+
         private void FormalarmSuperVisor_Load(object sender, EventArgs e)
         {
 

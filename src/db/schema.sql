@@ -113,3 +113,19 @@ CREATE TABLE T_show_Text (
     showFlag int,
     showtext nvarchar(500)
 );
+
+CREATE TABLE alarmmsg202612 (
+    alarmid nvarchar(50),
+    vehicleno nvarchar(50),
+    vhlColor nvarchar(10),
+    warnSrc nvarchar(10),
+    warnType nvarchar(10),
+    warnTime datetime,
+    supervisionLevel nvarchar(10),
+    superVisor nvarchar(50),
+    superVisorTel nvarchar(50),
+    superVisorEmail nvarchar(100),
+    finishTime nvarchar(50),
+    dealResult nvarchar(10),
+    dealTime datetime
+);

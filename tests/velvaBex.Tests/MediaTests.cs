@@ -1,0 +1,98 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using velvaBex.交通部;
+using Xunit;
+
+namespace velvaBex.Tests
+{
+    /// <summary>
+    /// Photos, alarm supervision, the updater and the address lookup against the running program.
+    /// </summary>
+    [Collection("program")]
+    public class MediaTests
+    {
+        private static StreamReader terminal(out StreamWriter writer)
+        {
+            TcpClient client = new TcpClient("127.0.0.1", 10002);
+            client.ReceiveTimeout = 20000;
+            writer = new StreamWriter(client.GetStream(), Encoding.GetEncoding("GB2312")) { NewLine = "\r\n", AutoFlush = true };
+            return new StreamReader(client.GetStream(), Encoding.GetEncoding("GB2312"));
+        }
+
+        // A private field's value, or the result of a private method called with args.
+        private static object priv(object o, string name, params object[] args)
+        {
+            BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+            FieldInfo field = o.GetType().GetField(name, f);
+            return field != null ? field.GetValue(o) : o.GetType().GetMethod(name, f).Invoke(o, args);
+        }
+
+        [Fact]
+        public void PhotoPacketsEndAsAJpegFileShownAndCountedAndAsAPhotosRowBothBrowsersShow()
+        {
+            string car = ProgramFixture.Cars[0];
+            MemoryStream jpeg = new MemoryStream();
+            new Bitmap(40, 30).Save(jpeg, ImageFormat.Jpeg);
+            string hex = BitConverter.ToString(jpeg.ToArray()).Replace("-", "");
+            publicVar.picSavePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            ProgramFixture.Ui(() => FormPosition.getForm().toolLvkeytext.Text = car);
+            StreamWriter w;
+            terminal(out w);
+            int n = (hex.Length + 299) / 300;
+            for (int i = n - 1; i >= 0; i--)
+                w.WriteLine("*HQ," + ProgramFixture.Sims[0] + ",BM50,7,0,0,0,1," + n + "," + i + "," + hex.Substring(i * 300, Math.Min(300, hex.Length - i * 300)) + ",#");
+            ProgramFixture.Wait(() => ProgramFixture.Ui(() => FormMain.getForm().getPicCount()) == 1);
+            Assert.Equal(jpeg.ToArray(), File.ReadAllBytes(ProgramFixture.Ui(() => FormPosition.getForm().pictureBox1.Name)));
+            Assert.Empty(publicVar.picList);
+
+            ProgramFixture.Ui(() =>
+            {
+                FormPicBrowse local = new FormPicBrowse(car), server = new FormPicBrowse(car, true);
+                local.Show();
+                server.Show();
+                server.dbing();
+                TreeNode photos = server.treeViewUser.Nodes[0].Nodes[0];
+                Assert.Equal(car, photos.Text);
+                Assert.Equal(jpeg.ToArray(), (byte[])photos.Nodes[photos.Nodes.Count - 1].Tag);
+                Assert.Single(local.treeViewUser.Nodes[0].Nodes[0].Nodes);
+                local.Close();
+                server.Close();
+                return 0;
+            });
+            Directory.Delete(publicVar.picSavePath, true);
+        }
+
+        [Fact]
+        public void ASupervisionFillsAlarmSVAndOpensItsListWhoseAnswerReachesTheTerminalAsBS1601()
+        {
+            string car = ProgramFixture.Cars[1], sim = ProgramFixture.Sims[1], now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            StreamWriter w;
+            StreamReader fromProgram = terminal(out w);
+            w.WriteLine("*HQ," + sim + ",T00," + now + ",116.4,39.9,0,0,50,S00,#");
+            w.WriteLine("*HQ," + sim + ",BS16,DB1," + car + ",2,3,1," + now + ",0,张三,01088888888,zs@jt.cn," + now + ",#");
+            ProgramFixture.Wait(() => publicVar.ReceiveInfo[car] != null && ProgramFixture.Find<FormalarmSuperVisor>() != null);
+            Assert.Equal("超速报警 政府监管平台", ((alarmSuperVisor)publicVar.alarmSV["DB1"]).warnType + " " + ((alarmSuperVisor)publicVar.alarmSV["DB1"]).warnSrc);
+            ProgramFixture.Ui(() =>
+            {
+                FormalarmSuperVisor f = FormalarmSuperVisor.getForm();
+                ListView list = (ListView)priv(f, "listView1");
+                list.Items[0].Selected = true;
+                priv(f, "已处理完毕ToolStripMenuItem_Click", null, EventArgs.Empty);
+                f.Close();
+                return 0;
+            });
+            Assert.Equal("*HQ," + sim + ",BS1601,DB1," + car + ",2,1,#", fromProgram.ReadLine());
+            ProgramFixture.Wait(() => ProgramFixture.Ui(() =>
+            {
+                using (FormDuBan d = new FormDuBan("DB1", "alarmmsg" + DateTime.Now.ToString("yyyyMM")))
+                    return d.Controls[0].Text.Contains("处理结果：已处理完毕");
+            }));
+        }
+    }
+}
