@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -93,6 +94,31 @@ namespace velvaBex.Tests
                 using (FormDuBan d = new FormDuBan("DB1", "alarmmsg" + DateTime.Now.ToString("yyyyMM")))
                     return d.Controls[0].Text.Contains("处理结果：已处理完毕");
             }));
+        }
+
+        [Fact]
+        public void TheUpdaterSaysWhetherTheServedVersionFileIsNewer()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            File.WriteAllText(Path.Combine(dir, "gps.ini"), "[Update]\nversion=2.0\nurl=http://127.0.0.1:10005/update.rar\n");
+            Process http = Process.Start(new ProcessStartInfo("python3", "-m http.server 10005 --bind 127.0.0.1 --directory " + dir) { UseShellExecute = false, RedirectStandardError = true });
+            try
+            {
+                ProgramFixture.Wait(() => { try { new TcpClient("127.0.0.1", 10005).Close(); return true; } catch (SocketException) { return false; } });
+                using (DialogCloser closer = new DialogCloser())
+                {
+                    Assert.False(ProgramFixture.Ui(() => (bool)priv(new DownUpdate(), "LoadMath")));
+                    File.WriteAllText(Path.Combine(dir, "gps.ini"), "[Update]\nversion=1.0\n");
+                    ProgramFixture.Ui(() => priv(new DownUpdate(), "LoadMath"));
+                    Assert.EndsWith("系统提示?\nOK\nCancel\n系统提示\n", closer.Texts);
+                }
+            }
+            finally
+            {
+                http.Kill();
+                Directory.Delete(dir, true);
+                File.Delete(Application.StartupPath + "/gps.ini");
+            }
         }
     }
 }
