@@ -162,6 +162,7 @@ namespace velvaBex
         private void 打开3GToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Cs3GDemo.Form3G form = new Cs3GDemo.Form3G();
+            form.txtVehCode.Text = getTvCarcode();
             form.Show();
         }
 

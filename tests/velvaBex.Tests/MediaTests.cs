@@ -6,6 +6,7 @@ using System.IO;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using velvaBex.交通部;
 using Xunit;
@@ -119,6 +120,25 @@ namespace velvaBex.Tests
                 Directory.Delete(dir, true);
                 File.Delete(Application.StartupPath + "/gps.ini");
             }
+        }
+
+        [Fact]
+        public void TheVideoWindowOfTheSelectedVehicleStartsItsTransmissionWithBM27()
+        {
+            StreamWriter w;
+            StreamReader fromProgram = terminal(out w);
+            w.WriteLine("*HQ," + ProgramFixture.Sims[0] + ",T00," + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ",116.4,39.9,0,0,50,S00,#");
+            Thread.Sleep(500);
+            Assert.Equal("3G视频 [" + ProgramFixture.Cars[0] + "]", ProgramFixture.Ui(() =>
+            {
+                frmCar.getForm().tvUserCar.SelectedNode = frmCar.getForm().tvUserCar.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                priv(frmCar.getForm(), "打开3GToolStripMenuItem_Click", null, EventArgs.Empty);
+                Cs3GDemo.Form3G video = ProgramFixture.Find<Cs3GDemo.Form3G>();
+                priv(video, "btnStart_Click", null, EventArgs.Empty);
+                video.Close();
+                return video.Text;
+            }));
+            Assert.Equal("*HQ," + ProgramFixture.Sims[0] + ",BM27,2,127.0.0.1,10003,#", fromProgram.ReadLine());
         }
     }
 }
