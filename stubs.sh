@@ -10,7 +10,7 @@ if [ -z "$DISPLAY" ]; then
     started="$started $!"
 fi
 dotnet build stubs/PlatformServer -nologo -v q
-dotnet stubs/PlatformServer/bin/Debug/net10.0/PlatformServer.dll --sql-port 14330 --client-port 10001 --terminal-port 10002 --db "$1" --schema src/db &
+dotnet stubs/PlatformServer/bin/Debug/net10.0/PlatformServer.dll --sql-port 14330 --client-port 10001 --terminal-port 10002 --geo-port 10004 --db "$1" --schema src/db &
 started="$started $!"
 for i in $(seq 1 60); do
     (echo > /dev/tcp/127.0.0.1/14330) 2>/dev/null && break

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Xml;
 
 namespace velvaBex
 {
@@ -58,9 +59,24 @@ namespace velvaBex
             return Regex.IsMatch(s, @"^1\d{10}$");
         }
 
+        /// <summary>
+        /// 经纬度查地址：问 cfg.ini [地址解析] geoUrl 的逆地理编码服务（{0} 纬度，{1} 经度），返回其 formatted_address；查不到时返回空串
+        /// </summary>
         public static string GetAddressFromLL(string lat, string lon)
         {
-            return "";
+            try
+            {
+                WebClient web = new WebClient();
+                web.Encoding = System.Text.Encoding.UTF8;
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(web.DownloadString(string.Format(publicVar.ini.ReadInivalue("地址解析", "geoUrl"), lat, lon)));
+                XmlNode address = doc.SelectSingleNode("//result/formatted_address");
+                return address == null ? "" : address.InnerText;
+            }
+            catch
+            {
+                return "";
+            }
         }
     }
 }

@@ -894,7 +894,8 @@ namespace velvaBex
                             if (rec.weizhi.Length < 10)
                             {
                                 weizhi = UserFun.GetAddressFromLL(rec.lat, rec.lon);
-                                rec.weizhi = weizhi;
+                                if (weizhi.Length > 0)
+                                    rec.weizhi = weizhi;
                             }
                             rec.xingshi = "离线";
 
@@ -1804,7 +1805,8 @@ namespace velvaBex
                     if (rec != null)
                     {
                         string weizhi = UserFun.GetAddressFromLL(rec.lat, rec.lon);
-                        rec.weizhi = weizhi;
+                        if (weizhi.Length > 0)
+                            rec.weizhi = weizhi;
                         rec.weizhitime = DateTime.Now;
                     }
                 }

@@ -1,5 +1,6 @@
 // Stands in for the platform's server side, which these machines cannot have: its SQL Server
-// (TdsServer.cs, Database.cs) and its GPS gateway (Gateway.cs) on 127.0.0.1, one thread per connection.
+// (TdsServer.cs, Database.cs), its GPS gateway (Gateway.cs) and the reverse-geocoding service the program
+// asks (Geocoder.cs) on 127.0.0.1, one thread per connection.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -10,13 +11,13 @@ static class Program
 {
     static int Main(string[] args)
     {
-        // --sql-port N --db FILE --schema DIR [--client-port N --terminal-port N]
+        // --sql-port N --db FILE --schema DIR [--client-port N --terminal-port N --geo-port N]
         var options = new Dictionary<string, string>();
         for (int i = 0; i + 1 < args.Length; i += 2)
             options[args[i]] = args[i + 1];
         if (!options.ContainsKey("--sql-port") || !options.ContainsKey("--db") || !options.ContainsKey("--schema"))
         {
-            Console.Error.WriteLine("usage: PlatformServer --sql-port N --db FILE --schema DIR [--client-port N --terminal-port N]");
+            Console.Error.WriteLine("usage: PlatformServer --sql-port N --db FILE --schema DIR [--client-port N --terminal-port N --geo-port N]");
             return 2;
         }
         var db = new Database(options["--db"], options["--schema"]);
@@ -26,6 +27,8 @@ static class Program
             Listen(int.Parse(options["--client-port"]), gateway.ServeClient);
         if (options.ContainsKey("--terminal-port"))
             Listen(int.Parse(options["--terminal-port"]), gateway.ServeTerminal);
+        if (options.ContainsKey("--geo-port"))
+            Listen(int.Parse(options["--geo-port"]), new Geocoder().Serve);
         Thread.Sleep(Timeout.Infinite);
         return 0;
     }

@@ -127,18 +127,71 @@ namespace velvaBex.Tests
         {
             StreamWriter w;
             StreamReader fromProgram = terminal(out w);
-            w.WriteLine("*HQ," + ProgramFixture.Sims[0] + ",T00," + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ",116.4,39.9,0,0,50,S00,#");
+            w.WriteLine("*HQ," + ProgramFixture.Sims[1] + ",T00," + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ",116.4,39.9,0,0,50,S00,#");
             Thread.Sleep(500);
-            Assert.Equal("3G视频 [" + ProgramFixture.Cars[0] + "]", ProgramFixture.Ui(() =>
+            Assert.Equal("3G视频 [" + ProgramFixture.Cars[1] + "]", ProgramFixture.Ui(() =>
             {
-                frmCar.getForm().tvUserCar.SelectedNode = frmCar.getForm().tvUserCar.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                frmCar.getForm().tvUserCar.SelectedNode = frmCar.getForm().tvUserCar.Nodes[0].Nodes[0].Nodes[0].Nodes[1];
                 priv(frmCar.getForm(), "打开3GToolStripMenuItem_Click", null, EventArgs.Empty);
                 Cs3GDemo.Form3G video = ProgramFixture.Find<Cs3GDemo.Form3G>();
                 priv(video, "btnStart_Click", null, EventArgs.Empty);
                 video.Close();
                 return video.Text;
             }));
-            Assert.Equal("*HQ," + ProgramFixture.Sims[0] + ",BM27,2,127.0.0.1,10003,#", fromProgram.ReadLine());
+            Assert.Equal("*HQ," + ProgramFixture.Sims[1] + ",BM27,2,127.0.0.1,10003,#", fromProgram.ReadLine());
+        }
+
+        [Fact]
+        public void TheAddressLookupGivesTheServicesAnswerAndAFailedOneKeepsTheAddress()
+        {
+            string url = publicVar.ini.ReadInivalue("地址解析", "geoUrl"), address = "";
+            ReceiveMsg rec = new ReceiveMsg();
+            rec.lat = "39.95";
+            rec.lon = "116.40";
+            publicVar.ReceiveInfo["查地址"] = rec;
+            TreeNode node = ProgramFixture.Ui(() => frmCar.getForm().tvUserCar.Nodes.Add("查地址"));
+            try
+            {
+                foreach (string answer in new string[] { url, "http://127.0.0.1:1/{0},{1}" })
+                {
+                    publicVar.ini.WriteInivalue("地址解析", "geoUrl", answer);
+                    // Answers the handler's question with Yes.
+                    new Thread(() =>
+                    {
+                        for (int i = 0; i < 100; i++, Thread.Sleep(100))
+                            try
+                            {
+                                foreach (Form box in Application.OpenForms)
+                                    if (box.GetType().Name == "MessageBoxForm")
+                                    {
+                                        box.BeginInvoke(new MethodInvoker(() =>
+                                        {
+                                            Button yes = null;
+                                            foreach (Control c in box.Controls) if (c.Text == "Yes") yes = (Button)c;
+                                            if (yes != null) yes.PerformClick(); else box.Close();
+                                        }));
+                                        return;
+                                    }
+                            }
+                            catch (InvalidOperationException)
+                            {
+                            }
+                    }) { IsBackground = true }.Start();
+                    address = ProgramFixture.Ui(() =>
+                    {
+                        frmCar.getForm().tvUserCar.SelectedNode = node;
+                        priv(frmCar.getForm(), "获取Google地址ToolStripMenuItem_Click", null, EventArgs.Empty);
+                        return address + rec.weizhi + ";";
+                    });
+                }
+            }
+            finally
+            {
+                publicVar.ini.WriteInivalue("地址解析", "geoUrl", url);
+                ProgramFixture.Ui(() => { node.Remove(); return 0; });
+                publicVar.ReceiveInfo.Remove("查地址");
+            }
+            Assert.Equal("北京市东城区天安门北4.6公里;北京市东城区天安门北4.6公里;", address);
         }
     }
 }
