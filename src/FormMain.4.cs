@@ -627,7 +627,7 @@ namespace velvaBex
         {
             try
             {
-                string updater = Application.StartupPath + "\\updateGps.exe";
+                string updater = System.IO.Path.Combine(Application.StartupPath, "updateGps.exe");
                 // The updater is started from the startup folder. Unlike most handlers here,
                 // failures are reported to the user with the exception message.
                 System.Diagnostics.Process.Start(updater);

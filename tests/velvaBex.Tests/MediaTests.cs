@@ -62,7 +62,8 @@ namespace velvaBex.Tests
                 TreeNode photos = server.treeViewUser.Nodes[0].Nodes[0];
                 Assert.Equal(car, photos.Text);
                 Assert.Equal(jpeg.ToArray(), (byte[])photos.Nodes[photos.Nodes.Count - 1].Tag);
-                Assert.Single(local.treeViewUser.Nodes[0].Nodes[0].Nodes);
+                local.treeViewUser.SelectedNode = local.treeViewUser.Nodes[0].Nodes[0].Nodes[0];
+                Assert.Equal(40, local.pictureBox1.Image.Width);
                 local.Close();
                 server.Close();
                 return 0;
