@@ -42,6 +42,7 @@ namespace velvaBex.Tests
             MemoryStream jpeg = new MemoryStream();
             new Bitmap(40, 30).Save(jpeg, ImageFormat.Jpeg);
             string hex = BitConverter.ToString(jpeg.ToArray()).Replace("-", "");
+            string pic = publicVar.picSavePath;
             publicVar.picSavePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             ProgramFixture.Ui(() => FormPosition.getForm().toolLvkeytext.Text = car);
             StreamWriter w;
@@ -69,6 +70,7 @@ namespace velvaBex.Tests
                 return 0;
             });
             Directory.Delete(publicVar.picSavePath, true);
+            publicVar.picSavePath = pic;
         }
 
         [Fact]
