@@ -10,7 +10,7 @@ namespace velvaBex.Tests
     /// Starts the program once, as Program.Main does, and logs in through its login dialog as an
     /// ordinary account with two vehicles of its own and two menu rights.
     /// </summary>
-    public class ProgramFixture
+    public class ProgramFixture : IDisposable
     {
         public const string User = "tester", Password = "pw";
         public static readonly string[] Cars = { "测A00001", "测A00002" }, Sims = { "13700000001", "13700000002" };
@@ -38,6 +38,14 @@ namespace velvaBex.Tests
                 login.btnOK_Click(null, EventArgs.Empty);
             }));
             Wait(() => publicVar.loadForm);
+        }
+
+        /// <summary>
+        /// The exit question would wait for an answer when the test host closes the window at its end.
+        /// </summary>
+        public void Dispose()
+        {
+            Ui(() => { FormMain.getForm().FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), FormMain.getForm(), "FormMain_FormClosing"); return 0; });
         }
 
         public static T Find<T>() where T : Form
