@@ -53,11 +53,7 @@ namespace velvaBex.Forms
                 MessageBox.Show("请输入参数", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            string[] smm = sim.Split(',');
-            for (int m = 0; m < smm.Length; m++)
-                userSock.getUserSock().mysendb("*HQ," + smm[m] + (recorder ? ",BM41," : ",BM40,") + id + ",(" + txtPara.Text.Trim() + "),#");
-            UserFun.insertlog(cmbCmd.Text + "|操作车辆：" + carcode);
-            MessageBox.Show("命令已发送", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            TermCmd.Send(sim, recorder ? "BM41" : "BM40", id + ",(" + txtPara.Text.Trim() + ")", cmbCmd.Text, carcode);
         }
 
         /// <summary>

@@ -30,11 +30,7 @@ namespace velvaBex.交通部
                 MessageBox.Show("请选择透传类型并输入透传内容", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            string[] smm = sim.Split(',');
-            for (int m = 0; m < smm.Length; m++)
-                userSock.getUserSock().mysendb("*HQ," + smm[m] + ",BM24," + cmbType.Text.Split(' ')[0] + ",(" + txtData.Text.Trim() + "),#");
-            UserFun.insertlog("数据下行透传|操作车辆：" + carcode);
-            MessageBox.Show("数据下行透传命令已发送", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            TermCmd.Send(sim, "BM24", cmbType.Text.Split(' ')[0] + ",(" + txtData.Text.Trim() + ")", "数据下行透传", carcode);
         }
 
         private void InitializeComponent()

@@ -32,11 +32,7 @@ namespace velvaBex.交通部
                 MessageBox.Show("请选择请求类型", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            string[] smm = sim.Split(',');
-            for (int m = 0; m < smm.Length; m++)
-                userSock.getUserSock().mysendb("*HQ," + smm[m] + ",BM43," + cmbType.Text.Split(' ')[0] + "," + dtBegin.Value.ToString("yyyy-MM-dd HH:mm:ss") + "," + dtEnd.Value.ToString("yyyy-MM-dd HH:mm:ss") + ",#");
-            UserFun.insertlog(cmbType.Text.Split(' ')[1] + "|操作车辆：" + carcode);
-            MessageBox.Show(cmbType.Text.Split(' ')[1] + "已发送", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            TermCmd.Send(sim, "BM43", cmbType.Text.Split(' ')[0] + "," + dtBegin.Value.ToString("yyyy-MM-dd HH:mm:ss") + "," + dtEnd.Value.ToString("yyyy-MM-dd HH:mm:ss"), cmbType.Text.Split(' ')[1], carcode);
         }
 
         private void InitializeComponent()
