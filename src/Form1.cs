@@ -22,6 +22,8 @@ namespace velvaBex
 
         public void btnOK_Click(object sender, EventArgs e)
         {
+            // isLogin sets loginname once it finds the account, and itself says why it refuses one whose term has passed.
+            publicVar.loginname = "";
             if (config.getConfig().isLogin(txtUser.Text.Trim(), txtPassword.Text))
             {
                 userSock.getUserSock().setUserName(txtUser.Text.Trim());
@@ -30,7 +32,7 @@ namespace velvaBex
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
-            else
+            else if (publicVar.loginname == "")
             {
                 MessageBox.Show("用户名或密码错误！", "登录", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -39,6 +41,14 @@ namespace velvaBex
         private void btnCancel_Click(object sender, EventArgs e)
         {
             Environment.Exit(0);
+        }
+
+        /// <summary>
+        /// Closing the window without a login ends the program, as 取消 does.
+        /// </summary>
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.DialogResult != DialogResult.OK) btnCancel_Click(sender, e);
         }
 
         private void InitializeComponent()
@@ -103,6 +113,7 @@ namespace velvaBex
             this.MinimizeBox = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "用户登录";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
