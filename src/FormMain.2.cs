@@ -467,7 +467,7 @@ namespace velvaBex
                 string carcode = FormPosition.getForm().toolLvkeytext.Text.Trim();
                 if (carcode == "") return 0;
                 // The key text looks like "code[...]", so only the part before '[' is used as the
-                // file prefix. For example "A123[x]" matches pic\A123*.jpg and *.jpeg. A missing pic folder
+                // file prefix. For example "A123[x]" matches A123*.jpg and A123*.jpeg in publicVar.picSavePath. A missing folder
                 // gives 0.
                 carcode = carcode.Split('[')[0].Trim();
                 string[] str = System.IO.Directory.GetFiles(publicVar.picSavePath, carcode + "*.jp*g");

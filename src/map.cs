@@ -1972,7 +1972,7 @@ namespace velvaBex
         }
 
         /// <summary>
-        /// Like MoveMapbmp, but always redraws and re-centres, whatever the bounds or lock.
+        /// Like MoveMapbmp, but always redraws and re-centres, whatever the lock.
         /// </summary>
         public void MoveMapbmpTrue(string carcode)
         {

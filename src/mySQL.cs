@@ -281,7 +281,7 @@ namespace velvaBex
 		/// </summary>
 		/// <param name="sql"></param>
 		/// <returns></returns>
-		public bool runSQl(string sql)
+		public bool runSQl(string sql, params SqlParameter[] parms)
 		{
 			try
 			{
@@ -289,6 +289,7 @@ namespace velvaBex
 				Open();
 				SqlCommand cmd = cnn.CreateCommand();
 				cmd.CommandText = sql;
+				cmd.Parameters.AddRange(parms);
 				int count=cmd.ExecuteNonQuery();
 				// True only when at least one row was affected; a statement that changes nothing
 				// returns false without an error.

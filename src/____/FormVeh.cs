@@ -363,8 +363,8 @@ namespace velvaBex.信息管理
                        
                         return;
                     }
-                    sql = "insert into tcars(carcode," + strSqlcondition + ") values ('" + carcode + "'," + strSqlcondition1 + ")";
-                    if (publicVar.mySql.runSQl(sql))
+                    sql = "insert into tcars(carcode," + strSqlcondition + ") values (@carcode," + strSqlcondition1 + ")";
+                    if (publicVar.mySql.runSQl(sql, new System.Data.SqlClient.SqlParameter("@carcode", carcode)))
                     {
                             sql = "insert into tuserscars(userid,carcode) (select userid,'" + carcode + "' from tusers where unitcode like'" + treecode + "%' or userid ='" + SqlText(publicVar.loginname) + "')";
                         if (publicVar.mySql.runSQl(sql))

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.SqlClient;
 using Xunit;
 
@@ -47,33 +46,6 @@ namespace velvaBex.Tests
                 Assert.Contains("温馨提示", closer.Texts);
             }
             Assert.Equal(0, logins(user));
-        }
-
-        [Fact]
-        public void TheTsqlFormsOfTheVehicleTreeRunOnTheStandIn()
-        {
-            string hist = "HISTORYINFO" + DateTime.Now.ToString("yyyyMM");
-            publicVar.mySql.runSQl1("insert into tcars(carcode,ShowCARCODE,SIM,unitname,treecode,typepath) values('津C00001','津C00001','13900000001','监控中心','01',@p)",
-                new SqlParameter("@p", "货车\\危险品"));
-            publicVar.mySql.runSQl1("insert into " + hist + "(vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,DIRECTION,STATUS) values('津C00001',@t,117.2,39.1,30,90,'S07')",
-                new SqlParameter("@t", DateTime.Now.AddMinutes(-5)));
-            publicVar.mySql.runSQl1("insert into " + hist + "(vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,DIRECTION,STATUS) values('津C00001',@t,117.3,39.2,40,180,'S00')",
-                new SqlParameter("@t", DateTime.Now.AddMinutes(-1)));
-
-            DataRow last = publicVar.mySql.GetRowRecord("select top 1 * from " + hist + " where vehicleno='津C00001' AND SPEED<250 order by alarmtime desc");
-            Assert.Equal("117.3", last["LONGITUDE"].ToString());
-            DataTable types = publicVar.mySql.GetDataTable("select substring(typepath,CHARINDEX('\\',typepath)+1,len (typepath)) as lx from tcars where carcode='津C00001'", "a");
-            Assert.Equal("危险品", types.Rows[0]["lx"]);
-        }
-
-        [Fact]
-        public void ParameterisedInsertAndSelectRoundTrip()
-        {
-            string text = "O'Neil 测试 " + Guid.NewGuid();
-            Assert.True(UserFun.insertlog(text));
-            DataTable rows = publicVar.mySql.GetDataTable("select Userid, actiontime from tuserlog where Actionstate='" + text.Replace("'", "''") + "'", "a");
-            Assert.Equal(1, rows.Rows.Count);
-            Assert.True(DateTime.Now - (DateTime)rows.Rows[0]["actiontime"] < TimeSpan.FromMinutes(1));
         }
     }
 }

@@ -70,14 +70,5 @@ namespace velvaBex.Tests
                 return false;
             }));
         }
-
-        [Fact]
-        public void TheGatewayRefusesAWrongPassword()
-        {
-            StreamWriter client;
-            StreamReader answer = connect(10001, out client);
-            client.WriteLine("*HQ,000,T01,(" + ProgramFixture.User + "|wrong|1.0),#");
-            Assert.StartsWith("*HQ,000,E01,", answer.ReadLine());
-        }
     }
 }

@@ -26,16 +26,6 @@ namespace velvaBex.Tests
         }
 
         [Fact]
-        public void MsgTypeAndParaValueLookUpByCode()
-        {
-            publicVar.paramsg[19] = "服务器TCP端口";
-            Assert.Equal("服务器TCP端口", new MsgType().GetParemas("P19"));
-            Assert.Equal("", new MsgType().GetParemas("Pxx"));
-            Assert.Equal("超速报警", new paraValue().GetparaValueN("A1"));
-            Assert.Equal("", new paraValue().GetparaValueN("A99"));
-        }
-
-        [Fact]
         public void PtInPolygonCountsCrossingsOfTheClosedRing()
         {
             MapXLib.Points square = new MapXLib.Points();

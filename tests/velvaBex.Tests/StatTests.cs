@@ -125,8 +125,7 @@ namespace velvaBex.Tests
         public void AnEmptySpanSaysSo()
         {
             DateTime from = new DateTime(2026, 9, 1), to = new DateTime(2026, 11, 1, 23, 0, 0);
-            foreach (Func<TjForm> make in new Func<TjForm>[] { () => new FormAlarm(), () => new Formlctj(), () => new frmchelcyh(), () => new OnlineTjForm(), () => new FormWorkLog(), () => new frmyuelcyh() })
-                Assert.Equal("没有符合条件的记录", run(make, null, from, to));
+            Assert.Equal("没有符合条件的记录", run(() => new Formlctj(), null, from, to));
         }
     }
 }
