@@ -312,7 +312,7 @@ namespace velvaBex
 		/// </summary>
 		/// <param name="sql"></param>
 		/// <returns></returns>
-		public bool runSQl1(string sql)
+		public bool runSQl1(string sql, params SqlParameter[] parms)
 		{
 			// Same as runSQl but failures are swallowed silently with no message.
 			try
@@ -321,6 +321,7 @@ namespace velvaBex
 				Open();
 				SqlCommand cmd = cnn.CreateCommand();
 				cmd.CommandText = sql;
+				cmd.Parameters.AddRange(parms);
 				int count=cmd.ExecuteNonQuery();
 				if(count>0)
 				{
@@ -337,25 +338,6 @@ namespace velvaBex
 		}
 
 
-
-		/// <summary>
-		/// 执行一条带参数的语句
-		/// </summary>
-		public bool runSQl1(string sql, params SqlParameter[] parms)
-		{
-			try
-			{
-				Open();
-				SqlCommand cmd = cnn.CreateCommand();
-				cmd.CommandText = sql;
-				cmd.Parameters.AddRange(parms);
-				return cmd.ExecuteNonQuery() > 0;
-			}
-			catch(Exception)
-			{
-				return false;
-			}
-		}
 
 		/// <summary>
 		/// 读取LKSJ表
