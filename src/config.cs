@@ -74,8 +74,12 @@ namespace velvaBex
                 else
                     return false;
             }
-            catch
+            catch (Exception ee)
             {
+                // loginname set tells Form1 that the refusal is said here, not a wrong password.
+                publicVar.loginname = name;
+                publicVar.ini.inFile("err.txt", "isLogin" + ee.Message);
+                System.Windows.Forms.MessageBox.Show("登录时发生错误：" + ee.Message, "提示");
                 return false;
             }
         }

@@ -30,11 +30,9 @@ namespace velvaBex
         {
             try
             {
-                // A new connection replaces cnn on every call without closing the previous one, so
-                // the null check below can never be true.
-                cnn = new OleDbConnection(sqlcon);
                 if (cnn == null || cnn.State == ConnectionState.Closed)
                 {
+                    cnn = new OleDbConnection(sqlcon);
                     cnn.Open();
                     Console.WriteLine("连接数据库成功！");
                 }
@@ -124,8 +122,9 @@ namespace velvaBex
 
             DataSet ds = Query(sql);
           
-            // Throws when Query returns null or the result has no rows; unlike GetRowRecord there
-            // is no empty check.
+            // Null when Query returns null or the result has no rows, as GetRowRecord.
+            if (ds == null || ds.Tables[0].Rows.Count < 1)
+                return null;
             DataRow drEdit = ds.Tables[0].Rows[0];
 
             return drEdit;
@@ -225,9 +224,9 @@ namespace velvaBex
                 }
                 return null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ini.inFile("Err.txt", "DB--->Query" + ex.ToString() + "  " + sqlstr);
 
                 return null;
             }
@@ -267,8 +266,7 @@ namespace velvaBex
         {
             DataSet ds = Query(str_Sql);
 
-            // A null DataSet from a failed query throws here rather than returning null.
-            if (ds.Tables[0].Rows.Count > 0)
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
                 DataRow dr = ds.Tables[0].Rows[0];
                 return dr;
@@ -308,12 +306,11 @@ namespace velvaBex
 
         public ArrayList ReadQuery(string sqlcom)
         {
+            OleDbDataReader reader = null;
             try
             {
                 Open();
-                // GetDataReader opens yet another connection, so the Open call above leaves one
-                // unused.
-                OleDbDataReader reader = GetDataReader(sqlcom);
+                reader = GetDataReader(sqlcom);
                 ArrayList alist = new ArrayList(); ;
                 while (reader.Read())
                 {
@@ -335,6 +332,8 @@ namespace velvaBex
             }
             catch (Exception ex)
             {
+                if (reader != null)
+                    reader.Close();
                 Console.WriteLine("DBaccess:" + ex.Message + "\r\n" + sqlcom);
                 return null;
             }
@@ -363,7 +362,7 @@ namespace velvaBex
             catch(Exception ex)
             {
                 if (ex != null)
-                    dt = null;
+                    return null;
             }
 
             try

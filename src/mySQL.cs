@@ -81,11 +81,13 @@ namespace velvaBex
 			}
 		}
 		/// <summary>
-		/// Unlike Open, this always replaces cnn with a freshly opened connection, even if one is
-		/// already open.
+		/// Unlike Open, this always replaces cnn with a freshly opened connection, closing the one
+		/// before it.
 		/// </summary>
 		public System.Data.SqlClient.SqlConnection OpenCnn()
 		{
+			if(cnn!=null)
+				cnn.Close();
 			cnn=new SqlConnection(sqlcon);
 			cnn.Open();
 			
@@ -126,7 +128,9 @@ namespace velvaBex
 			// comes from Query and belongs to that DataSet.
 			SqlCommandBuilder cb=new SqlCommandBuilder(da);
 			DataSet dset =this.Query(sql);
-			// Throws if the query returns no rows or Query returned null.
+			// Null when the query returns no rows or Query returned null, as GetRowRecord.
+			if(dset==null || dset.Tables[0].Rows.Count<1)
+				return null;
 			DataRow dr=dset.Tables[0].Rows[0];
 			return dr;
 		}
@@ -195,10 +199,10 @@ namespace velvaBex
 				Close();
 				return lineCount;
 			}
-			catch
+			catch(Exception err)
 			{
-				// Any failure yields 0 with no log or message, which callers cannot tell apart
-				// from a statement that affected no rows.
+				publicVar.ini.inFile("err.txt","ExecuteSQL"+err.Message);
+				System.Windows.Forms.MessageBox.Show("操作数据库时发生错误："+err.Message);
 				return 0;
 			}
 
@@ -225,6 +229,7 @@ namespace velvaBex
 			{
 				// Dropping the connection makes the next Open create a new one instead of reusing
 				// a faulted object.
+				this.cnn.Close();
 				this.cnn=null;
 				this.ini.inFile("Err.txt","DB--->Query"+err.ToString()+"  "+sqlstr);
 				System.Windows.Forms.MessageBox.Show("操作数据库时发生错误" + err.Message);
@@ -347,7 +352,7 @@ namespace velvaBex
 		public System.Collections.ArrayList  ReadQuery(string sqlcom)
 		{
 			
-			SqlDataReader dr;
+			SqlDataReader dr=null;
 			System.Collections.ArrayList al;
 			//过滤处于中国范围外的点
 			
@@ -379,6 +384,8 @@ namespace velvaBex
 			}
 			catch(Exception err)
 			{
+				if(dr!=null)
+					dr.Close();
 				System.Console.WriteLine("DBaccess:" + err.Message+"\r\n"+sqlcom);
 				this.ini.inFile("Err.txt","DB--->runSQL" + err.ToString() +" source"+ sqlcom + "  "+sqlcom);
 				return null;
@@ -438,7 +445,8 @@ namespace velvaBex
             }
             catch
             {
-                dataTable = null;
+                Close();
+                return null;
             }
             try
             {

@@ -47,5 +47,25 @@ namespace velvaBex.Tests
             }
             Assert.Equal(0, logins(user));
         }
+
+        [Fact]
+        public void ARowWithoutACoordinateLeavesTheConnectionUsable()
+        {
+            using (new DialogCloser())
+            {
+                Assert.Null(publicVar.mySql.ReadQuery("select 'a','b','','39.9'"));
+                Assert.NotNull(publicVar.mySql.GetDataTable("select 1", "a"));
+            }
+        }
+
+        [Fact]
+        public void AFailedStatementIsSaid()
+        {
+            using (DialogCloser closer = new DialogCloser())
+            {
+                publicVar.mySql.ExecuteSQL("insert into tuserlog(nosuchcolumn) values(1)");
+                Assert.Contains("OK", closer.Texts);
+            }
+        }
     }
 }
