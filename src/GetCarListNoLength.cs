@@ -18,12 +18,11 @@ namespace  velvaBex
 	{
 		private TreeView treeViewCarList;
 		/// <summary>
-		/// This field is static, so every instance shares one builder. Each constructor or property
-		/// below replaces it, and CarListOfListView returns whatever the most recent build on any
-		/// instance left there.
+		/// Each instance keeps its own builder. Each constructor or property below replaces it, and
+		/// CarListOfListView returns what the most recent build on this instance left there.
 		/// </summary>
-		private static StringBuilder sb;
-		private static StringBuilder path;
+		private StringBuilder sb = new StringBuilder("");
+		private StringBuilder path = new StringBuilder("");
 		private string checkstr = null ;
 		/// <summary>
 		/// Only keeps the tree. Nothing is built until one of the tree properties is read, and each
@@ -281,7 +280,7 @@ namespace  velvaBex
 			{
 				sb = new StringBuilder("");
 				path = new StringBuilder("");
-				recursion(treeViewCarList.Nodes[0],11);
+				recursion1(treeViewCarList.Nodes[0],11);
 				return sb.ToString();
 			}
 		}
@@ -291,7 +290,7 @@ namespace  velvaBex
 			{
 				sb = new StringBuilder("");
 				path = new StringBuilder("");
-				recursion(treeViewCarList.Nodes[0],12);
+				recursion1(treeViewCarList.Nodes[0],12);
 				return sb.ToString();
 			}
 		}
@@ -301,7 +300,7 @@ namespace  velvaBex
 			{
 				sb = new StringBuilder("");
 				path = new StringBuilder("");
-				recursion(treeViewCarList.Nodes[0], 11);
+				recursion1(treeViewCarList.Nodes[0], 11);
 				return sb.ToString();
 			}
 		}
@@ -320,6 +319,7 @@ namespace  velvaBex
 				
 				foreach (TreeNode child in ptn.Nodes)
 				{
+					int pathLength = path.Length;
 					string strtitle = ((TreeNode)child).Text;
 					stitle = strtitle.Split('[');
 					
@@ -340,7 +340,7 @@ namespace  velvaBex
 						else
 						{
 							// The path is built by inserting at the front, so the most recent
-							// group name comes first.
+							// group name comes first. It is cut back after this node.
 							if (path.ToString().Equals(""))
 							{
 								path.Insert(0,stitle[0]);
@@ -350,7 +350,7 @@ namespace  velvaBex
 								path.Insert(0,stitle[0] + "\\" );
 							}
 							
-							this.recursion((TreeNode)child, worktype);
+							this.recursion1((TreeNode)child, worktype);
 						}
 
 					}
@@ -552,6 +552,7 @@ namespace  velvaBex
 							}
 							break;
 					}
+					path.Remove(0, path.Length - pathLength);
 				}
 			}
 			catch (Exception ex)
@@ -563,7 +564,7 @@ namespace  velvaBex
 
 		/// <summary>
 		/// Depth-first walk in post-order. A node's children are appended before the node itself.
-		/// For group G holding cars C1 and C2 with all ticked, case 0 gives "C1,C2,G". Any
+		/// For group G holding cars C1 and C2 with all ticked, case 0 gives "C1,C2". Any
 		/// exception, for example a null Tag, is logged and ends the walk. The string built so far
 		/// is still returned.
 		/// </summary>
@@ -589,9 +590,9 @@ namespace  velvaBex
 					{
 							//选择的Tag
 						case 0:
-							// Checked-only cases here do not exclude group nodes. A ticked group
-							// adds its own Tag after its children.
-							if (((TreeNode)child).Checked)
+							// Checked-only cases drop group nodes by their Tag 子用户 too, so a
+							// ticked group adds only its ticked vehicles.
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 							{
 								if(sb.ToString().Equals(""))
 								{
@@ -621,7 +622,7 @@ namespace  velvaBex
 							break;
 							//选择的Tag>NO
 						case 2:
-							if (((TreeNode)child).Checked)
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 							{
 								if (sb.ToString().Equals(""))
 								{
@@ -667,7 +668,7 @@ namespace  velvaBex
 						case 5:
 							// This if has no braces and covers only the if/else below. The break
 							// always runs.
-							if (((TreeNode)child).Checked)
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 								if(sb.ToString().Equals(""))
 								{
 									sb.Append(stitle[0]);
@@ -681,7 +682,7 @@ namespace  velvaBex
 						case 6:
 							// Pairs the node's label with its parent's label, as "car|group". A
 							// ticked top-level child uses the root's label as its group.
-							if (((TreeNode)child).Checked)
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 							{
 								TreeNode ptn1=new TreeNode();
 								ptn1=((TreeNode)child).Parent;
@@ -716,7 +717,7 @@ namespace  velvaBex
 							break;
 							//选择的Text
 						case 8:
-							if (((TreeNode)child).Checked)
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 							{
 								if(sb.ToString().Equals(""))
 								{
@@ -746,7 +747,7 @@ namespace  velvaBex
 							break;
 							//选择的Tag|Text
 						case 10:
-							if (((TreeNode)child).Checked)
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 							{
 								if(sb.ToString().Equals(""))
 								{
@@ -762,7 +763,7 @@ namespace  velvaBex
 						case 99:
 							// Single-quoted form suited to an SQL IN list once the closing quote
 							// is added.
-							if (((TreeNode)child).Checked)
+							if (((TreeNode)child).Checked && !((TreeNode)child).Tag.ToString().Equals("子用户"))
 							{
 								if(sb.ToString().Equals(""))
 								{

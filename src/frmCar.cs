@@ -60,6 +60,8 @@ namespace velvaBex
             Graphics memG = Graphics.FromImage(curBitmap);
             //将缓冲区图象输出到目标绘图区。
             g.DrawImage(curBitmap, 0, 0);
+            memG.Dispose();
+            curBitmap.Dispose();
         }
 
         //SQL字符串中的单引号转义
@@ -166,8 +168,8 @@ namespace velvaBex
         {
             // The tree is rebuilt from the tree table, and vehicles are then hung under the first
             // root node.
-            initTree(" t_Tree ", tv, datatable);
             key = 3;
+            initTree(" t_Tree ", tv, datatable);
             recursionsim(tv.Nodes[0], datatable);
         }
         //initTree 方法
@@ -186,8 +188,8 @@ namespace velvaBex
             TreeNode tn0 = new TreeNode();
             tn0.Expand();
             // When the tree table is empty, the user is offered the department editor. If they
-            // accept, no node is added here. If they decline, a placeholder root is added with an
-            // empty tag.
+            // accept, the tree is built again from what they set there. If they decline, a
+            // placeholder root is added with an empty tag.
             if (data.GetRowCount(select) < 1)
             {
                 string data = "";
@@ -204,6 +206,7 @@ namespace velvaBex
                         {
                             frmDept frm = new frmDept();
                             frm.ShowDialog();
+                            initTree(tableName, tv, datatable);
                         }
                         else
                         {
@@ -402,7 +405,7 @@ namespace velvaBex
                 string unitname = ds2.Tables[0].Rows[j][0].ToString();
                 // Only rows with a null treecode are taken, so vehicles already placed in a
                 // department are not listed twice.
-                DataRow[] dt2 = datatable.Select("  ISNULL(treecode,'NULL')='NULL'   and  UNITNAME='" + unitname + "'");
+                DataRow[] dt2 = datatable.Select("  ISNULL(treecode,'NULL')='NULL'   and  UNITNAME='" + SqlText(unitname) + "'");
                 TreeNode tn = new TreeNode();
                 tn.Text = unitname + "[" + dt2.Length.ToString() + "辆]";
                 tn.Tag = "子用户";
@@ -504,15 +507,16 @@ namespace velvaBex
                 // Grouping is by the part of typepath after the first backslash. For example,
                 // "A\B" groups as "B".
                 DataSet ds = publicVar.mySql.GetDataSet(strt, "tcars");
+                bool gongan = false;
                 for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
                 {                    
                     DataRow drr = ds.Tables[0].Rows[j];
                     string typeid = drr[0].ToString().Trim();//类型名称
                     string txt = typeid;
 
-                        // Types of one character or less, including empty or null paths, all go
-                        // under the single "公安车辆" group built below.
-                        if (typeid.Length > 1)
+                        // Empty or null types, which may come as two rows, all go under the
+                        // single "公安车辆" group built below.
+                        if (typeid.Length > 0)
                         {
                             //组名
                             string strt2 = "select count(*) from tcars t,tuserscars b where b.userid='" + SqlText(publicVar.userid) + "' and t.carcode=b.carcode  and (isdel<>'是' or isdel is null )  and  substring(typepath,CHARINDEX('\\',typepath)+1,len (typepath))='" + SqlText(typeid) + "'";
@@ -553,8 +557,9 @@ namespace velvaBex
                             treeNode.Nodes.Add(node);
 
                         }
-                        else
+                        else if (!gongan)
                         {//组名
+                            gongan = true;
                             string strt2 = "select count(*) from tcars t,tuserscars b where b.userid='" + SqlText(publicVar.userid) + "' and t.carcode=b.carcode and (isdel<>'是' or isdel is null )  and (substring(typepath,CHARINDEX('\\',typepath)+1,len (typepath))='' or substring(typepath,CHARINDEX('\\',typepath)+1,len (typepath)) is NULL)";
                             typeid = "公安车辆";
                             DataRow drrt = publicVar.mySql.GetRowRecord(strt2);
@@ -604,8 +609,9 @@ namespace velvaBex
                // publicVar.carcount carries this total to the rest of the program.
                publicVar.carcount = drr1[0].ToString();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("加载车辆列表时发生错误：" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -919,6 +925,7 @@ namespace velvaBex
                                 string temp = "";
                                 for (int i = 0; i < strstate.Length; i++)
                                 {
+                                    temp = "";
                                     // "SB" is tested before "S" because every "SB" token also
                                     // starts with "S".
                                     if (strstate[i].ToString().StartsWith("SB"))
@@ -934,8 +941,7 @@ namespace velvaBex
                                             temp = mt.GetBType(strstate[i].Trim());
                                         }
                                     }
-                                    // A token matching none of the prefixes repeats the previous
-                                    // token's text, because temp is not reset.
+                                    // A token matching none of the prefixes adds no text.
                                     ss = ss + temp + " ";
                                 }
 
@@ -986,6 +992,7 @@ namespace velvaBex
                                 string temp = "";
                                 for (int i = 0; i < strstate.Length; i++)
                                 {
+                                    temp = "";
                                     if (strstate[i].ToString().StartsWith("SB"))
                                     {
                                         temp = mt.GetSBType(strstate[i].Trim());
@@ -1046,6 +1053,7 @@ namespace velvaBex
                                     string temp = "";
                                     for (int i = 0; i < strstate.Length; i++)
                                     {
+                                        temp = "";
                                         if (strstate[i].ToString().StartsWith("SB"))
                                         {
                                             temp = mt.GetSBType(strstate[i].Trim());
@@ -1106,6 +1114,7 @@ namespace velvaBex
                                         string temp = "";
                                         for (int i = 0; i < strstate.Length; i++)
                                         {
+                                            temp = "";
                                             if (strstate[i].ToString().StartsWith("SB"))
                                             {
                                                 temp = mt.GetSBType(strstate[i].Trim());

@@ -178,15 +178,16 @@ namespace velvaBex.交通部
                 if (asv != null)
                 {
                     // Alarm records are split into monthly tables named "alarmmsg" plus the
-                    // warning time's year and month as yyyyMM. If warnTime does not parse, the
-                    // empty catch below means no window opens.
+                    // warning time's year and month as yyyyMM. If warnTime does not parse, no
+                    // window opens and the catch below says why.
                     string tableName = "alarmmsg" + System.DateTime.Parse(asv.warnTime).ToString("yyyyMM");
                     FormDuBan frmMsg = new FormDuBan(alarmid, tableName);
                     frmMsg.Show();
                 }
             }
-            catch
+            catch (Exception err)
             {
+                MessageBox.Show("查看报警信息失败：" + err.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }           
         }
     }

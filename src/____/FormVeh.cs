@@ -93,7 +93,7 @@ namespace velvaBex.信息管理
                                 string mark1 = dataGridView1.Rows[i].Cells[0].Tag.ToString().Trim();
                                 string content = dr[mark1].ToString().Trim();
                                 dataGridView1.Rows[i].Cells[1].Value = content;
-                                if (mark1.Trim().Equals("CARCODE"))
+                                if (mark1.Trim().Equals("ShowCARCODE"))
                                 {
                                     OldCarcode = content;
                                 }
@@ -106,6 +106,7 @@ namespace velvaBex.信息管理
                 }
                 catch
                 {
+                    button1.Visible = false;
                 }
             }
 
@@ -256,7 +257,7 @@ namespace velvaBex.信息管理
                         }
                         try
                         {
-                            if ((mark.IndexOf("sim") > -1) || (mark.IndexOf("电话") > -1))
+                            if (((mark.IndexOf("sim") > -1) || (mark.IndexOf("电话") > -1)) && content.Length > 0)
                             {
                                 if (!(UserFun.isValidateMobile(content) || UserFun.IsTelephone(content)))
                                 {
@@ -292,14 +293,16 @@ namespace velvaBex.信息管理
                         {
                             treecode = SqlText(dataGridView1.Rows[i].Cells[1].Value.ToString().Trim());
                         }
+                        // A choice from the coded lists ("1.蓝色") is stored as its code ("1").
+                        string value = comboBox1.Items.Contains(content) || comboBox2.Items.Contains(content) ? content.Split('.')[0] : content;
                         if (this.Text.IndexOf("添加") > -1)
                         {
                             strSqlcondition = strSqlcondition + mark1 + ",";
-                            strSqlcondition1 = strSqlcondition1 + "'" + SqlText(content.Split('.')[0]) + "',";
+                            strSqlcondition1 = strSqlcondition1 + "'" + SqlText(value) + "',";
                         }
                         else
                         {
-                            strSqlUpdate = strSqlUpdate + mark1 + "= '" + SqlText(content) + "',";
+                            strSqlUpdate = strSqlUpdate + mark1 + "= '" + SqlText(value) + "',";
                         }
                     }
                     catch
@@ -377,11 +380,16 @@ namespace velvaBex.信息管理
                             MessageBox.Show("车辆添加成功，分配失败！");
                         }
 
-                        string sql1 = "update TDeviceMsg set relecar='',useflag= 1 where relecar='" + carcode + "'";
+                        string sql1 = "update TDeviceMsg set relecar='',useflag= 0 where relecar='" + carcode + "'";
                         publicVar.mySql.runSQl(sql1);
                         sql1 = "update TDeviceMsg set relecar='" + carcode + "',useflag= 1 where gpsno='" + gpscode + "'";
                         publicVar.mySql.runSQl(sql1);
                         this.Close();
+                    }
+                    else
+                    {
+                        MessageBox.Show("添加失败！", "提示",
+                            MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
                 else
@@ -442,6 +450,11 @@ namespace velvaBex.信息管理
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                         this.Close();
+                    }
+                    else
+                    {
+                        MessageBox.Show("更新失败！", "提示",
+                            MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }

@@ -60,10 +60,11 @@ namespace velvaBex.Tests
                 {
                     FormVeh veh = new FormVeh();
                     foreach (DataGridViewRow r in ((DataGridView)typeof(FormVeh).GetField("dataGridView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(veh)).Rows)
-                        if (!r.IsNewRow) r.Cells[1].Value = "treecode".Equals(r.Cells[0].Tag) ? "01" : "SIM,Owers_Tel".Contains(r.Cells[0].Tag.ToString()) ? "1376" + tick.PadLeft(7, '0') : car;
+                        if (!r.IsNewRow) r.Cells[1].Value = "treecode".Equals(r.Cells[0].Tag) ? "01" : "SIM".Equals(r.Cells[0].Tag) ? "1376" + tick.PadLeft(7, '0') : "Owers_Tel".Equals(r.Cells[0].Tag) ? "" : "NOTE".Equals(r.Cells[0].Tag) ? car + ".1" : car;
                     call(veh, "button1_Click");
                     return 0;
                 });
+            Assert.Equal(1, count("select * from tcars where carcode='" + car + "' and NOTE='" + car + ".1'"));
             Assert.True(ProgramFixture.Ui(() =>
             {
                 FormVehcileFull list = new FormVehcileFull();

@@ -1,3 +1,5 @@
+using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +21,37 @@ namespace velvaBex.Tests
             });
             Assert.Equal("监控中心[2辆]:测A00001=13700000001,测A00002=13700000002", unit);
             Assert.Contains(ProgramFixture.User, ProgramFixture.Ui(() => FormMain.getForm().toolStripStatusLabel4.Text));
+        }
+
+        [Fact]
+        public void TheTreeListsAOneCharacterTypeAsItsOwnGroupAndEmptyOrMissingTypesUnderOne()
+        {
+            string[] types = { "车辆\\X", "", null };
+            try
+            {
+                for (int i = 0; i < types.Length; i++)
+                {
+                    publicVar.mySql.runSQl1("insert into tcars(carcode,ShowCARCODE,SIM,unitname,typepath) values(@c,@c,@s,'监控中心',@t)",
+                        new SqlParameter("@c", "测T0000" + i), new SqlParameter("@s", "1370000010" + i), new SqlParameter("@t", (object)types[i] ?? DBNull.Value));
+                    publicVar.mySql.runSQl1("insert into tuserscars(userid,carcode) values(@u,@c)", new SqlParameter("@u", ProgramFixture.User), new SqlParameter("@c", "测T0000" + i));
+                }
+                string groups = ProgramFixture.Ui(() =>
+                {
+                    frmCar.getForm().loadABC();
+                    string s = ",";
+                    foreach (TreeNode n in frmCar.getForm().tvUserCar.Nodes[0].Nodes) s += n.Text + ",";
+                    return s;
+                });
+                Assert.Contains(",X[1辆],", groups);
+                Assert.Contains(",公安车辆[2辆],", groups);
+                Assert.Equal(groups.IndexOf("公安车辆"), groups.LastIndexOf("公安车辆"));
+            }
+            finally
+            {
+                publicVar.mySql.runSQl1("delete from tuserscars where carcode like '测T0000%'");
+                publicVar.mySql.runSQl1("delete from tcars where carcode like '测T0000%'");
+                ProgramFixture.Ui(() => { frmCar.getForm().loadABC(); return 0; });
+            }
         }
 
         private static ToolStripItem menuItem(string text)

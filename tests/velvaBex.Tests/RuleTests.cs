@@ -6,7 +6,7 @@ namespace velvaBex.Tests
 {
     public class RuleTests
     {
-        //单位下两辆车，查找勾选含所找号码的车辆，GetCarList 读回勾选的车辆
+        //单位下两辆车，查找勾选含所找号码的车辆，GetCarList 读回勾选的车辆，勾选的单位不算在内
         [Fact]
         public void FindCarNoChecksMatchingVehiclesAndGetCarListReadsThemBack()
         {
@@ -23,6 +23,10 @@ namespace velvaBex.Tests
             Assert.Equal("京A12345", cars.NoListChecked);
             Assert.Equal("13800000001", cars.TagListChecked);
             Assert.Equal("13800000001,13800000002", cars.TagList);
+
+            unit.Checked = true;
+            Assert.Equal("13800000001", cars.TagListChecked);
+            Assert.Equal("京A12345|13800000001||监控中心", cars.FTagAndstateAndNoList);
         }
 
         [Fact]
