@@ -83,8 +83,7 @@ namespace velvaBex
     
         #region 显示图片文件的函数
         /// <summary>
-        /// Lets AddPic re-enter itself through Control.Invoke when it runs on the background thread
-        /// that openTV uses.
+        /// Lets AddPic re-enter itself through Control.Invoke when it runs off the UI thread.
         /// </summary>
         private delegate void AddPicShow(TreeNode ptn, string filename);
         /// <summary>
@@ -160,30 +159,27 @@ namespace velvaBex
         private delegate void openTVShow(string[] files);
         /// <summary>
         /// Runs on threadPic when the folder holds more than 100 files. Each file is passed through
-        /// AddPic, and the 50 ms sleep per file means 200 files take at least 10 s.
+        /// AddPic on the UI thread, and the 50 ms sleep per file means 200 files take at least 10 s.
         /// </summary>
         public void openTV(string[] files)
         {
-            progressBar1.Maximum = files.Length;
-            progressBar1.Visible = true;
+            this.Invoke(new MethodInvoker(delegate { progressBar1.Maximum = files.Length; progressBar1.Visible = true; }));
             int i = 0;
             foreach (string file in files)
             {
                 i++;
-                progressBar1.Value = i;
                 Thread.Sleep(50);
-                AddPic(treeViewUser.Nodes[0], file);
+                this.Invoke(new MethodInvoker(delegate { progressBar1.Value = i; AddPic(treeViewUser.Nodes[0], file); }));
 
             }
-            treeViewUser.ExpandAll();
-            progressBar1.Visible = false;
+            this.Invoke(new MethodInvoker(delegate { treeViewUser.ExpandAll(); progressBar1.Visible = false; }));
         }
         #endregion
         #region 加载窗口
         /// <summary>
         /// Picks one of three sources. Flag shows the database query bar. A null picname lists
         /// every file in publicVar.picSavePath. A longer picname lists the files whose names start
-        /// with it and then opens picname itself.
+        /// with it and then opens the first of them the tree lists.
         /// </summary>
         private void FormPicBrowse_Load(object sender, EventArgs e)
         {
@@ -241,7 +237,7 @@ namespace velvaBex
                         if (picname.Length > 1)
                         {
                             // The search pattern picname + "*.*" uses picname as a file-name
-                            // prefix, while Image.FromFile below treats the same string as a path.
+                            // prefix.
                             string[] files = Directory.GetFiles(publicVar.picSavePath, picname + "*.*");
 
                             foreach (string file in files)
@@ -251,18 +247,20 @@ namespace velvaBex
                             }
                             treeViewUser.ExpandAll();
 
-                            // Image.FromFile keeps the file open for as long as the Image object
-                            // lives.
-                            Image img = Image.FromFile(picname);
+                            // The photo shown is the one the tree lists first, the last file found;
+                            // with none found the catch below leaves the picture empty.
+                            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(files[files.Length - 1])));
                             pictureBox1.Width = img.Width;
                             pictureBox1.Height = img.Height;
                             // Stores width divided by height so that zooming keeps the aspect
                             // ratio. For example, 640x480 gives 1.333.
                             piccontrol = (float)img.Width / (float)img.Height;
-                            Graphics g = Graphics.FromImage(img);
                             // The caption is drawn into the image's own bitmap, so a later "save
                             // as" writes the caption into the JPEG as well.
-                            g.DrawString(picname.Substring(picname.LastIndexOf("\\") + 1), new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
+                            using (Graphics g = Graphics.FromImage(img))
+                            using (Font f = new Font("宋体", 10))
+                            using (SolidBrush b = new SolidBrush(Color.Tomato))
+                                g.DrawString(picname.Substring(picname.LastIndexOf("\\") + 1), f, b, new Point(10, 10));
 
                             pictureBox1.Image = img;
                         }
@@ -287,6 +285,7 @@ namespace velvaBex
             {
                 if (e.Node.ImageIndex == 2)
                 {
+                    if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
                     if (Flag) {
                         // The stream is created non-writable over the row's byte array.
                         // Image.FromStream needs the stream to stay open for as long as the image
@@ -297,19 +296,23 @@ namespace velvaBex
                         pictureBox1.Height = img.Height;
                         piccontrol = (float)img.Width / (float)img.Height;
                         
-                        Graphics g = Graphics.FromImage(img);
-                        g.DrawString(e.Node.Parent.Text, new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
+                        using (Graphics g = Graphics.FromImage(img))
+                        using (Font f = new Font("宋体", 10))
+                        using (SolidBrush b = new SolidBrush(Color.Tomato))
+                            g.DrawString(e.Node.Parent.Text, f, b, new Point(10, 10));
                         pictureBox1.Image = img;
 
                     }
                     else
                     {
-                        Image img = Image.FromStream(File.OpenRead(e.Node.Tag.ToString()));
+                        Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(e.Node.Tag.ToString())));
                         pictureBox1.Width = img.Width;
                         pictureBox1.Height = img.Height;
                         piccontrol = (float)img.Width / (float)img.Height;
-                        Graphics g = Graphics.FromImage(img);
-                        g.DrawString(e.Node.Parent.Text, new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
+                        using (Graphics g = Graphics.FromImage(img))
+                        using (Font f = new Font("宋体", 10))
+                        using (SolidBrush b = new SolidBrush(Color.Tomato))
+                            g.DrawString(e.Node.Parent.Text, f, b, new Point(10, 10));
                         pictureBox1.Image = img;
                     }
 
@@ -365,10 +368,9 @@ namespace velvaBex
         }
 
         /// <summary>
-        /// Queries the monthly table named after the start date's month. For example, a start in
-        /// March 2024 reads Photos202403, so a range that crosses months only searches the first
-        /// month. It runs one query for the distinct plates and then one query per plate for its
-        /// photos in time order.
+        /// Queries the monthly tables PhotosyyyyMM of every month from the start date's to the end
+        /// date's, skipping a month that has none, as the query screens do. It runs one query for
+        /// the distinct plates and then one query per plate for its photos in time order.
         /// </summary>
         public void dbing()
         {
@@ -376,7 +378,12 @@ namespace velvaBex
             {
                 DateTime st = dateTimePicker1.Value;
                 DateTime et = dateTimePicker2.Value;
-                string tableName = "Photos" + st.ToString("yyyyMM");
+                DataTable tables = publicVar.mySql.GetDataTable("select TABLE_NAME from INFORMATION_SCHEMA.TABLES where TABLE_NAME like 'Photos%'", "t");
+                string tableName = "";
+                for (DateTime m = new DateTime(st.Year, st.Month, 1); m <= et; m = m.AddMonths(1))
+                    if (tables != null && tables.Select("TABLE_NAME='Photos" + m.ToString("yyyyMM") + "'").Length > 0)
+                        tableName += (tableName.Length > 0 ? " union all " : "") + "select * from Photos" + m.ToString("yyyyMM");
+                tableName = "(" + tableName + ") p";
 
                 string startTime = st.ToString("yyyy-MM-dd HH:mm:ss");
                 string endTime = et.ToString("yyyy-MM-dd HH:mm:ss");

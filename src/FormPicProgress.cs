@@ -154,8 +154,11 @@ namespace velvaBex
                                         try
                                         {
                                             Image im = Image.FromStream(File.OpenRead(savename));
-                                            Graphics bbg = Graphics.FromImage(im);
-                                            bbg.DrawString(savename.Substring(savename.LastIndexOf("\\") + 1), new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
+                                            using (Graphics bbg = Graphics.FromImage(im))
+                                            using (Font f = new Font("宋体", 10))
+                                            using (SolidBrush b = new SolidBrush(Color.Tomato))
+                                                bbg.DrawString(savename.Substring(savename.LastIndexOf("\\") + 1), f, b, new Point(10, 10));
+                                    if (FormPosition.getForm().pictureBox1.Image != null) FormPosition.getForm().pictureBox1.Image.Dispose();
                                     FormPosition.getForm().pictureBox1.Image = im;
                                     FormPosition.getForm().pictureBox1.Name = savename;
                                     FormPosition.getForm().label1.Text = picsim;
@@ -241,22 +244,30 @@ namespace velvaBex
                                         try
                                         {
                                             Image im = Image.FromStream(File.OpenRead(savename));
-                                            Graphics bbg = Graphics.FromImage(im);
-                                            bbg.DrawString(savename.Substring(savename.LastIndexOf("\\") + 1), new Font("宋体", 10), new SolidBrush(Color.Tomato), new Point(10, 10));
+                                            using (Graphics bbg = Graphics.FromImage(im))
+                                            using (Font f = new Font("宋体", 10))
+                                            using (SolidBrush b = new SolidBrush(Color.Tomato))
+                                                bbg.DrawString(savename.Substring(savename.LastIndexOf("\\") + 1), f, b, new Point(10, 10));
 
+                                    if (FormPosition.getForm().pictureBox1.Image != null) FormPosition.getForm().pictureBox1.Image.Dispose();
                                     FormPosition.getForm().pictureBox1.Image = im;
                                     FormPosition.getForm().pictureBox1.Name = savename;
                                     FormPosition.getForm().label1.Text = picsim;
                                     FormMain.getForm().ShowLable.Text=picsim+"[接收图片成功！]";
                                         }
-                                        catch { }
+                                        catch (Exception ex) { FormMain.getForm().ShowLable.Text = picsim + "[图片已保存,显示失败：" + ex.Message + "]"; }
                                     }
                                     publicVar.picList.Remove(ddd.simm);
                                     break;
                                 }
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            // 保存失败时照片留在接收列表中，可再次强制保存
+                            FormMain.getForm().ShowLable.Text = picsim + "[保存图片失败：" + ex.Message + "]";
+                            return;
+                        }
                     }
                 }
             }

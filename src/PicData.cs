@@ -80,13 +80,12 @@ namespace velvaBex
             get
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder("");
-                // When the packet count is unknown (below 1), every slot is joined; this also sets
-                // blockcount to 65535, which PicIsOK then uses.
-                if (blockcount < 1) blockcount = picdata.Length;
+                // When the packet count is unknown (below 1), every slot is joined.
+                int count = blockcount < 1 ? picdata.Length : blockcount;
 
                 // Packets are joined in index order and missing ones are skipped, so a gap
                 // shortens the result without any marker.
-                for (int index = 0; index < blockcount; index++)
+                for (int index = 0; index < count; index++)
                 {
                     try
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -63,6 +64,7 @@ namespace velvaBex.Tests
                 TreeNode photos = server.treeViewUser.Nodes[0].Nodes[0];
                 Assert.Equal(car, photos.Text);
                 Assert.Equal(jpeg.ToArray(), (byte[])photos.Nodes[photos.Nodes.Count - 1].Tag);
+                Assert.Equal(40, local.pictureBox1.Image.Width);
                 local.treeViewUser.SelectedNode = local.treeViewUser.Nodes[0].Nodes[0].Nodes[0];
                 Assert.Equal(40, local.pictureBox1.Image.Width);
                 local.Close();
@@ -71,6 +73,50 @@ namespace velvaBex.Tests
             });
             Directory.Delete(publicVar.picSavePath, true);
             publicVar.picSavePath = pic;
+        }
+
+        [Fact]
+        public void TheServerPhotoBrowserListsTheRangesPhotosAcrossMonthTables()
+        {
+            string car = ProgramFixture.Cars[1];
+            foreach (string time in new[] { "2025-10-31 23:30", "2025-11-01 00:10" })
+            {
+                string table = "Photos" + DateTime.Parse(time).ToString("yyyyMM");
+                publicVar.mySql.runSQl1("create table " + table + " (vehicleno nvarchar(50), videoFormat nvarchar(10), imgtime datetime, imgdata image)");
+                publicVar.mySql.runSQl1("insert into " + table + "(vehicleno,videoFormat,imgtime,imgdata) values(@v,'jpg',@t,@d)",
+                    new SqlParameter("@v", car), new SqlParameter("@t", DateTime.Parse(time)), new SqlParameter("@d", new byte[] { 1 }));
+            }
+            Assert.Equal("2025-10-31 23:30,2025-11-01 00:10,", ProgramFixture.Ui(() =>
+            {
+                FormPicBrowse server = new FormPicBrowse(car, true);
+                server.Show();
+                ((DateTimePicker)priv(server, "dateTimePicker1")).Value = new DateTime(2025, 10, 31, 23, 0, 0);
+                ((DateTimePicker)priv(server, "dateTimePicker2")).Value = new DateTime(2025, 11, 1, 1, 0, 0);
+                server.dbing();
+                string text = "";
+                foreach (TreeNode n in server.treeViewUser.Nodes[0].Nodes[0].Nodes) text += Convert.ToDateTime(n.Text).ToString("yyyy-MM-dd HH:mm") + ",";
+                server.Close();
+                return text;
+            }));
+        }
+
+        [Fact]
+        public void AFolderOfMoreThanAHundredPhotosLoadsFromItsThreadThroughTheWindowsOwnThread()
+        {
+            FormPicBrowse local = ProgramFixture.Ui(() => { FormPicBrowse f = new FormPicBrowse(ProgramFixture.Cars[1]); f.Show(); return f; });
+            string[] files = new string[101];
+            for (int i = 0; i < files.Length; i++) files[i] = ProgramFixture.Cars[1] + "-" + i + ".jpeg";
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                local.openTV(files);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = check;
+            }
+            Assert.Equal(101, ProgramFixture.Ui(() => { int n = local.treeViewUser.Nodes[0].Nodes[0].Nodes.Count; local.Close(); return n; }));
         }
 
         [Fact]
