@@ -49,7 +49,7 @@ namespace velvaBex
         }
         public void UpExeBoj()
         {
-            this.BeginInvoke(new PubDelegate(UpExe));
+            UpExe();
         }
         public  void UpExe()
         {
@@ -61,21 +61,25 @@ namespace velvaBex
                 WebClient web = new WebClient();
                 Uri url = new Uri(publicVar.onlineUpdateFile);//版本更新文档
                 web.DownloadFile(url, path2);
+                web.Dispose();
                 if (!Exists())
                 {
                    System.Windows.Forms.MessageBox.Show("不支持RAR解压缩");
                    return;
                 }
-                listBox1.Items.Add("开始解压...");
+                this.Invoke(new PubDelegate(delegate { listBox1.Items.Add("开始解压..."); }));
                 try
                 {
                   unCompressRAR(path, path, "update.rar", false);
-                   listBox1.Items.Add("升级完毕，启动GPS软件。");
-                   listBox1.Items.Add("更新本地版本信息。");
+                    this.Invoke(new PubDelegate(delegate
+                    {
+                        listBox1.Items.Add("升级完毕，启动GPS软件。");
+                        listBox1.Items.Add("更新本地版本信息。");
+                    }));
                     iniFile ini = new iniFile();
                     ini.WriteInivalue("Update", "version", publicVar.newVersionNum);
                     Process.Start(path + "\\"+publicVar.gpsClientName + ".exe");
-                    this.Close();
+                    this.Invoke(new PubDelegate(this.Close));
                 }
                 catch (Exception  es)
                 {
@@ -92,7 +96,7 @@ namespace velvaBex
 
         private void Form1_Load(object sender, EventArgs e)
         {
-
+            iniFile.setVar("系统", "gpsClientName");
         }
         private bool LoadMath()
         {
@@ -118,8 +122,10 @@ namespace velvaBex
             }
             try
             {
+                File.Delete(targetFilename);
                 WebClient web = new WebClient();
                 web.DownloadFile(publicVar.onlineVersionUrl, targetFilename);//用于更新的ini文件下载下来了
+                web.Dispose();
             }
             catch (Exception eor)
             {
@@ -147,7 +153,12 @@ namespace velvaBex
             {
                 getVersion = "1";
             }
-            double newv = double.Parse(getVersion);
+            double newv = 1;
+            try
+            {
+             newv = double.Parse(getVersion);
+            }
+            catch { }
             double oldv = 0;
             try
             {
@@ -185,7 +196,7 @@ namespace velvaBex
 
                 foreach (Process pro in processes)
                 {
-                    if (pro.ProcessName == "TestAutoUpdate.vshost")
+                    if (pro.ProcessName == publicVar.gpsClientName)
                     {
                         pro.Kill();
                         break;
@@ -249,7 +260,10 @@ namespace velvaBex
         {
             try
             {
-                if (string.IsNullOrEmpty(Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\WinRAR.exe").GetValue("").ToString()))
+                RegistryKey regkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\WinRAR.exe");
+                string str = regkey.GetValue("").ToString();
+                regkey.Close();
+                if (string.IsNullOrEmpty(str))
                 {
                     return false;
                 }

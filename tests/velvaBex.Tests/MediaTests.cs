@@ -126,6 +126,36 @@ namespace velvaBex.Tests
         }
 
         [Fact]
+        public void TheUpdaterWindowAnswersWhileTheUpdateDownloads()
+        {
+            TcpListener server = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            server.Start();
+            string file = publicVar.onlineUpdateFile;
+            publicVar.onlineUpdateFile = "http://127.0.0.1:" + ((System.Net.IPEndPoint)server.LocalEndpoint).Port + "/update.rar";
+            DownUpdate up = ProgramFixture.Ui(() => { DownUpdate d = new DownUpdate(); d.Show(); return d; });
+            try
+            {
+                using (DialogCloser closer = new DialogCloser())
+                {
+                    new Thread(up.UpExeBoj).Start();
+                    // The download has begun and the server keeps it waiting.
+                    Socket download = server.AcceptSocket();
+                    bool answers = FormMain.getForm().BeginInvoke(new MethodInvoker(() => { })).AsyncWaitHandle.WaitOne(5000);
+                    download.Close();
+                    ProgramFixture.Wait(() => closer.Texts != "");
+                    Assert.True(answers);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                publicVar.onlineUpdateFile = file;
+                ProgramFixture.Ui(() => { up.Close(); return 0; });
+                File.Delete(Application.StartupPath + "/update.rar");
+            }
+        }
+
+        [Fact]
         public void TheVideoWindowOfTheSelectedVehicleStartsItsTransmissionWithBM27()
         {
             StreamWriter w;
