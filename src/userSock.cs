@@ -50,6 +50,7 @@ namespace velvaBex
                     try
                     {   //构造Socket
                         MyServer = new IPEndPoint(myIP, port);
+                        if (connectsock != null) connectsock.Close();
                         connectsock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                         connectsock.Connect(MyServer);//连接监听程序
                         netstream = new NetworkStream(connectsock);//建立流
@@ -76,6 +77,9 @@ namespace velvaBex
         bool isStartTextThead = false;
         public void ActiveText()
         {
+            if (isStartTextThead)
+                return;
+            isStartTextThead = true;
             try
             {
                 ThreadStart ts = new ThreadStart(delegate()
@@ -100,7 +104,7 @@ namespace velvaBex
             {
                 try
                 {
-                    if (DateTime.Now.Subtract(curtime).Minutes > 5)
+                    if (DateTime.Now.Subtract(curtime).TotalMinutes > 5)
                     {
                         closesock();
                         islogin = false;
@@ -173,8 +177,12 @@ namespace velvaBex
                 mysendb("*HQ,000,T01,(" + username + "|" + password + "|"+publicVar.edition+"),#");
                 if (readloginmsg())
                 {
-                    FormMain.getForm().toolStripStatusLabel1.Text = "网络: 连接正常 ";
-                    FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
+                    FormMain.getForm().BeginInvoke(new MethodInvoker(delegate
+                    {
+                        FormMain.getForm().toolStripStatusLabel1.Text = "网络: 连接正常 ";
+                        FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
+                        map.getFrom().ShowLable.Visible = false;
+                    }));
                     loginFlag = false;
                     read();
 
@@ -231,11 +239,14 @@ namespace velvaBex
                     #region
                     if (FormMain.getForm() != null)
                     {
-                        map.getFrom().ShowLable.Text = "网络断开,正在重新连接中 ……";
-                        map.getFrom().ShowLable.Visible = true;
-                        map.getFrom().ShowLable.Show();
-                        FormMain.getForm().toolStripStatusLabel1.Text = "正在重新连接中 ……";
-                        FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
+                        FormMain.getForm().BeginInvoke(new MethodInvoker(delegate
+                        {
+                            map.getFrom().ShowLable.Text = "网络断开,正在重新连接中 ……";
+                            map.getFrom().ShowLable.Visible = true;
+                            map.getFrom().ShowLable.Show();
+                            FormMain.getForm().toolStripStatusLabel1.Text = "正在重新连接中 ……";
+                            FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Green;
+                        }));
                         try
                         {
                             OpenPort();
@@ -312,11 +323,14 @@ namespace velvaBex
                 {
                     try
                     {
-                        FormMain.getForm().toolStripStatusLabel1.Text = "网络:  断开 ";
-                        FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Red;
-                        map.getFrom().ShowLable.Text = "网络断开";
-                        map.getFrom().ShowLable.Visible = true;
-                        map.getFrom().ShowLable.Show();
+                        FormMain.getForm().BeginInvoke(new MethodInvoker(delegate
+                        {
+                            FormMain.getForm().toolStripStatusLabel1.Text = "网络:  断开 ";
+                            FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Red;
+                            map.getFrom().ShowLable.Text = "网络断开";
+                            map.getFrom().ShowLable.Visible = true;
+                            map.getFrom().ShowLable.Show();
+                        }));
                     }
                     catch (Exception e)
                     {
@@ -337,6 +351,7 @@ namespace velvaBex
        
         public void thredReceive()
         {
+            Socket mysock = connectsock;
             try
             {
                 string res1 = "";
@@ -346,6 +361,8 @@ namespace velvaBex
                         if (publicVar.loadForm)
                         {
                             res1 = nsReader.ReadLine();
+                            if (res1 == null)
+                                throw new EndOfStreamException();
 
                             if (res1.Length > 10)
                             {
@@ -359,6 +376,8 @@ namespace velvaBex
             }
             catch (IOException)
             {
+                if (mysock != connectsock)
+                    return;
                 islogin = false;
                 startreadthead = false;
                 Socketerrodeal();
@@ -366,6 +385,8 @@ namespace velvaBex
             catch (Exception ee)
             {
                 Console.WriteLine(ee.Message);
+                if (mysock != connectsock)
+                    return;
                 check = false;
                 islogin = false;
                 startreadthead = false;
@@ -373,11 +394,14 @@ namespace velvaBex
                 {
                     try
                     {
-                        FormMain.getForm().toolStripStatusLabel1.Text = "网络:    断开  ";
-                        FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Red;
-                        map.getFrom().ShowLable.Text = "网络断开";
-                        map.getFrom().ShowLable.Visible = true;
-                        map.getFrom().ShowLable.Show();
+                        FormMain.getForm().BeginInvoke(new MethodInvoker(delegate
+                        {
+                            FormMain.getForm().toolStripStatusLabel1.Text = "网络:    断开  ";
+                            FormMain.getForm().toolStripStatusLabel1.ForeColor = System.Drawing.Color.Red;
+                            map.getFrom().ShowLable.Text = "网络断开";
+                            map.getFrom().ShowLable.Visible = true;
+                            map.getFrom().ShowLable.Show();
+                        }));
                     }
                     catch (Exception e)
                     {
