@@ -67,6 +67,7 @@ namespace velvaBex
                 }
             });
 
+                mythread.IsBackground = true;
                 mythread.Start();//启动连接线程
                 isStartThead = true;
             }
