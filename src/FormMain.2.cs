@@ -103,9 +103,8 @@ namespace velvaBex
         #region 函数：顶部菜单快捷键
 
         /// <summary>
-        /// Shows only the drop-down items whose text occurs in publicVar.userQuanxin, and records
-        /// each enabled menu's visible items in publicVar.menuInfo. The match is a substring test,
-        /// so an item whose text is part of another granted name also becomes visible.
+        /// Shows only the drop-down items whose text is one of the comma-separated names in
+        /// publicVar.userQuanxin, and records each enabled menu's visible items in publicVar.menuInfo.
         /// </summary>
         private void initMenu()
         {
@@ -122,7 +121,7 @@ namespace velvaBex
                 {
                     for (int j = 0; j < t.DropDownItems.Count; j++)
                     {
-                        if (publicVar.userQuanxin.IndexOf(t.DropDownItems[j].Text) > -1)
+                        if (Array.IndexOf(publicVar.userQuanxin.Split(','), t.DropDownItems[j].Text) > -1)
                         {
                             t.DropDownItems[j].Visible = true;
                             t.DropDownItems[j].Enabled = true;
@@ -383,7 +382,10 @@ namespace velvaBex
 
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
 
         }
         #endregion

@@ -385,15 +385,17 @@ namespace velvaBex
                     string url = "http://203.0.113.10/MobileMap/softService.ashx?queryType=googleCorrection&lat=" + lat + "&lon=" + lon;
                     HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
                     request.Method = "GET";
-                    WebResponse response = request.GetResponse();
-                    Stream sm = response.GetResponseStream();
-                    StreamReader sw = new StreamReader(sm);
-                    string str = sw.ReadToEnd();
-                    sw.Close();
-                    response.Close();
-                    // Callers split this text on the comma, so the service reply is expected in
-                    // the same "lat,lon" form.
-                    return str.Trim();
+                    using (WebResponse response = request.GetResponse())
+                    {
+                        Stream sm = response.GetResponseStream();
+                        StreamReader sw = new StreamReader(sm);
+                        string str = sw.ReadToEnd();
+                        sw.Close();
+                        response.Close();
+                        // Callers split this text on the comma, so the service reply is expected in
+                        // the same "lat,lon" form.
+                        return str.Trim();
+                    }
                 }
                 catch
                 {
@@ -411,8 +413,8 @@ namespace velvaBex
             {
                 // If correction throws, the uncorrected lat and lon are still used for the marker.
                 string point = getLatLon(lat, lon);
-                lat = point.Split(',')[0];
                 lon = point.Split(',')[1];
+                lat = point.Split(',')[0];
             }
             catch
             {
@@ -425,8 +427,8 @@ namespace velvaBex
             try
             {
                 string point = getLatLon(lat, lon);
-                lat = point.Split(',')[0];
                 lon = point.Split(',')[1];
+                lat = point.Split(',')[0];
             }
             catch
             {
@@ -440,8 +442,8 @@ namespace velvaBex
                 // Only the old end of the segment goes through correction; the new point is passed
                 // as given.
                 string point = getLatLon(olat, olon);
-                olat = point.Split(',')[0];
                 olon = point.Split(',')[1];
+                olat = point.Split(',')[0];
             }
             catch { }
             // The script takes the colour before the info text, which is the reverse of this
@@ -456,8 +458,8 @@ namespace velvaBex
                 try
                 {
                     point = getLatLon(lat, lon);
-                    lat = point.Split(',')[0];
                     lon = point.Split(',')[1];
+                    lat = point.Split(',')[0];
                 }
                 catch { }
                 webBrowser1.Document.InvokeScript("createInfo", new String[] { lat, lon, info, "car.png" });
@@ -471,8 +473,8 @@ namespace velvaBex
             try
             {
                 string point = getLatLon(lat, lon);
-                lat = point.Split(',')[0];
                 lon = point.Split(',')[1];
+                lat = point.Split(',')[0];
             }
             catch
             {}
@@ -484,8 +486,8 @@ namespace velvaBex
             try
             {
                 string point = getLatLon(lat, lon);
-                lat = point.Split(',')[0];
                 lon = point.Split(',')[1];
+                lat = point.Split(',')[0];
             }
             catch
             { }
@@ -930,11 +932,11 @@ namespace velvaBex
                     publicVar.map_to_lock = !publicVar.map_to_lock;
                     if (publicVar.map_to_lock)
                     {
-                        toolStripButton13.Text = "固定地图";
+                        toolStripButton13.Text = "释放地图";
                     }
                     else
                     {
-                        toolStripButton13.Text = "释放地图";
+                        toolStripButton13.Text = "固定地图";
                     }
                 }
 			}

@@ -262,15 +262,15 @@ namespace velvaBex
 
         private void 终端设备管理ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Any exception while constructing or showing the form is swallowed, so nothing opens
-            // and no message appears.
+            // An exception while constructing or showing the form is shown with its message.
             try
             {
                 velvaBex.信息管理.FormVehcileFull form = new velvaBex.信息管理.FormVehcileFull();
                 form.Show();
             }
-            catch
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -568,8 +568,8 @@ namespace velvaBex
         }
 
         /// <summary>
-        /// Exports the visible map area to a bitmap file. Errors during dialog or capture are
-        /// swallowed, so no file and no message result.
+        /// Exports the visible map area to a bitmap file. Cancelling the dialog exports nothing, and
+        /// an error during the capture or the write is shown with its message.
         /// </summary>
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
@@ -579,9 +579,8 @@ namespace velvaBex
                 saveFileDialog1.DefaultExt = "bmp";
                 saveFileDialog1.Filter = "bmp files (*.bmp)|*.bmp";
                 saveFileDialog1.Title = "导出地图为...";
-                saveFileDialog1.ShowDialog();
-                // An empty file name ends the method before anything is captured.
-                if (saveFileDialog1.FileName.Length > 0)
+                // A cancelled dialog or an empty file name ends the method before anything is captured.
+                if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName.Length > 0)
                 {
                     fileName = saveFileDialog1.FileName;
                 }
@@ -597,8 +596,9 @@ namespace velvaBex
                 // bitmap of what is on screen there.
                 ScreenShot.CaptureImage(map.getFrom().mapMain.PointToScreen(Point.Empty), Point.Empty, new Rectangle(map.getFrom().mapMain.Location, map.getFrom().mapMain.Size), fileName);
             }
-            catch
+            catch (System.Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -50,7 +50,7 @@ namespace velvaBex
             string q = r == null || r.RowState == DataRowState.Deleted ? "" : r["quanxian"].ToString();
             filling = true;
             for (int i = 0; i < checkedListBox1.Items.Count; i++)
-                checkedListBox1.SetItemChecked(i, q.IndexOf(checkedListBox1.Items[i] + ",") > -1);
+                checkedListBox1.SetItemChecked(i, ("," + q).IndexOf("," + checkedListBox1.Items[i] + ",") > -1);
             filling = false;
         }
 

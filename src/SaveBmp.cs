@@ -17,6 +17,8 @@ namespace velvaBex
         private extern static bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
         [DllImport("gdi32.dll")]
         private extern static IntPtr CreateDC(string lpszDriver, string lpszDevice, string lpszOutput, IntPtr lpInitData);
+        [DllImport("gdi32.dll")]
+        private extern static bool DeleteDC(IntPtr hdc);
 
 
         public SaveBmp()
@@ -43,18 +45,28 @@ namespace velvaBex
                 // or the bitmap is saved.
                 desktopgr.ReleaseHdc(desktopdc);
                 memgr.ReleaseHdc(memdc);
+                memgr.Dispose();
+                desktopgr.Dispose();
+                DeleteDC(hdc);
                 
                 SaveFileDialog d = new SaveFileDialog();
                 d.Filter = "Bmp Image Files(*.bmp)|*.bmp";
 
-                // A cancelled dialog saves nothing, but the method still returns true.
-                if (d.ShowDialog() == DialogResult.OK)
+                try
                 {
-                    bmp.Save(d.FileName, ImageFormat.Bmp);
-                    MessageBox.Show("图象保留获胜！", "提醒", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    // A cancelled dialog saves nothing, but the method still returns true.
+                    if (d.ShowDialog() == DialogResult.OK)
+                    {
+                        bmp.Save(d.FileName, ImageFormat.Bmp);
+                        MessageBox.Show("图象保留获胜！", "提醒", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
-                //释放资源
-                bmp.Dispose();     
+                finally
+                {
+                    //释放资源
+                    bmp.Dispose();
+                    d.Dispose();
+                }
                 return true;
                 #endregion
             }
@@ -89,17 +101,27 @@ namespace velvaBex
                 BitBlt(memdc,0,0,sz.Width,sz.Height,desktopdc,pt.X,pt.Y,13369376);
                 desktopgr.ReleaseHdc(desktopdc);
                 memgr.ReleaseHdc(memdc);
+                memgr.Dispose();
+                desktopgr.Dispose();
+                DeleteDC(hdc);
                  
                 SaveFileDialog d=new SaveFileDialog();
                 d.Filter="Bmp Image Files(*.bmp)|*.bmp";
                                 
-                if (d.ShowDialog() == DialogResult.OK)
+                try
                 {
-                    bmp.Save(d.FileName, ImageFormat.Bmp);
-                    MessageBox.Show("图象保留获胜！", "提醒", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (d.ShowDialog() == DialogResult.OK)
+                    {
+                        bmp.Save(d.FileName, ImageFormat.Bmp);
+                        MessageBox.Show("图象保留获胜！", "提醒", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
-                //释放资源
-                bmp.Dispose();
+                finally
+                {
+                    //释放资源
+                    bmp.Dispose();
+                    d.Dispose();
+                }
                 return true;
                 #endregion
             }

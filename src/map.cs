@@ -699,10 +699,11 @@ namespace velvaBex
                                     break;
 
                                 // The begin event (any flag other than in-progress or end) zeroes
-                                // the distance accumulators.
+                                // the distance accumulators and starts a new width list.
                                 default:
                                     this.Dis = 0.0;
                                     this.DisSum = 0.0;
+                                    this.width = "";
                                     break;
                             }
                             // Runs for every event of tool 101, after the switch, so the route

@@ -89,16 +89,14 @@ namespace velvaBex
                             ftn = ftrsLayer[z];
                             temp_zz = ftn.Name.Trim();
                             // A name equal to the one taken from the previous layer is skipped, so
-                            // a shared name is not written twice. If that layer found nothing,
-                            // temp_qx is empty and only an empty name matches.
-                            if (temp_qx.Equals(temp_zz))
+                            // a shared name is not written twice; as in the earlier layers, so is a
+                            // name of one character or less.
+                            if (temp_qx.Equals(temp_zz) || temp_zz.Length <= 1)
                             {
                                 temp_zz = "";
                             }
                             else
                             {
-                                // Unlike the earlier layers, there is no length check here, so an
-                                // empty name is appended and ends the search for this layer.
                                 position += temp_zz;
                                 break;
                             }

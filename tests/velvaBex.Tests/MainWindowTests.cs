@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +37,35 @@ namespace velvaBex.Tests
         {
             Assert.True(ProgramFixture.Ui(() => menuItem("车辆信息维护").Available && menuItem("车辆分配").Enabled));
             Assert.False(ProgramFixture.Ui(() => menuItem("用户管理").Available || menuItem("用户管理").Enabled));
+            Assert.False(ProgramFixture.Ui(() => menuItem("拍照").Available || menuItem("拍照").Enabled));
+        }
+
+        [Fact]
+        public void ACancelledMapExportWritesNoFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "export" + DateTime.Now.Ticks + ".bmp");
+            bool done = false;
+            ProgramFixture.Ui(() =>
+            {
+                FormMain main = FormMain.getForm();
+                ((SaveFileDialog)typeof(FormMain).GetField("saveFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).FileName = file;
+                main.BeginInvoke(new MethodInvoker(() =>
+                {
+                    typeof(FormMain).GetMethod("toolStripButton1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+                    done = true;
+                }));
+                return 0;
+            });
+            Form dialog = null;
+            ProgramFixture.Wait(() => (dialog = ProgramFixture.Ui(() =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Text == "导出地图为...") return f;
+                return null;
+            })) != null);
+            dialog.Invoke(new MethodInvoker(dialog.Close));
+            ProgramFixture.Wait(() => ProgramFixture.Ui(() => done));
+            Assert.False(File.Exists(file));
         }
 
         [Fact]

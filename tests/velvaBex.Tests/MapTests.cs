@@ -133,6 +133,28 @@ namespace velvaBex.Tests
         }
 
         [Fact]
+        public void EachRouteDrawnWithTool101CarriesOnlyItsOwnWidths()
+        {
+            placeCars();
+            string text = "";
+            foreach (string width in new[] { "70", "80" })
+            {
+                ProgramFixture.Ui(() => FormMain.getForm().toolStripTextBox1.Text = width);
+                tool(101);
+                System.Drawing.Point a = new System.Drawing.Point(50, 50), b = new System.Drawing.Point(150, 50);
+                mouse("Down", a);
+                mouse("Up", a);
+                mouse("Down", b);
+                mouse("Up", b);
+                mouse("Down", b, 2, false);
+                FormAreaSave save = null;
+                ProgramFixture.Wait(() => (save = ProgramFixture.Ui(() => ProgramFixture.Find<FormAreaSave>())) != null);
+                text = ProgramFixture.Ui(() => { save.Close(); return (string)typeof(FormAreaSave).GetField("areatext", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(save); });
+            }
+            Assert.Equal("80", text.Split('&')[0].Split(',')[4]);
+        }
+
+        [Fact]
         public void ARectangleDrawnWithTool102AndNamedInFormAreaSaveIsKeptForTheVehicleAndSentToItsTerminal()
         {
             StreamReader terminal = placeCars();

@@ -17,7 +17,7 @@ namespace velvaBex.Tests
 
         public ProgramFixture()
         {
-            publicVar.mySql.runSQl1("insert into tusers(USERID,PSSWORD,userlevel,unitCode,unitname,quanxian) values(@u,@p,'普通用户','01','监控中心','车辆信息维护,车辆分配')",
+            publicVar.mySql.runSQl1("insert into tusers(USERID,PSSWORD,userlevel,unitCode,unitname,quanxian) values(@u,@p,'普通用户','01','监控中心','车辆信息维护,车辆分配,车辆自动拍照')",
                 new SqlParameter("@u", User), new SqlParameter("@p", Password));
             for (int i = 0; i < Cars.Length; i++)
             {
