@@ -378,12 +378,7 @@ namespace velvaBex
             {
                 DateTime st = dateTimePicker1.Value;
                 DateTime et = dateTimePicker2.Value;
-                DataTable tables = publicVar.mySql.GetDataTable("select TABLE_NAME from INFORMATION_SCHEMA.TABLES where TABLE_NAME like 'Photos%'", "t");
-                string tableName = "";
-                for (DateTime m = new DateTime(st.Year, st.Month, 1); m <= et; m = m.AddMonths(1))
-                    if (tables != null && tables.Select("TABLE_NAME='Photos" + m.ToString("yyyyMM") + "'").Length > 0)
-                        tableName += (tableName.Length > 0 ? " union all " : "") + "select * from Photos" + m.ToString("yyyyMM");
-                tableName = "(" + tableName + ") p";
+                string tableName = "(" + 查询统计.TjForm.monthTables("Photos", "*", st, et) + ") p";
 
                 string startTime = st.ToString("yyyy-MM-dd HH:mm:ss");
                 string endTime = et.ToString("yyyy-MM-dd HH:mm:ss");

@@ -76,18 +76,27 @@ namespace velvaBex.查询统计
         }
 
         /// <summary>
+        /// prefix 加 yyyyMM 的各月表，从 begin 所在月到 end，逐月 union all（不存在的月表跳过）；一张都没有时为空串
+        /// </summary>
+        public static string monthTables(string prefix, string columns, DateTime begin, DateTime end)
+        {
+            DataTable tables = publicVar.mySql.GetDataTable("select TABLE_NAME from INFORMATION_SCHEMA.TABLES where TABLE_NAME like @prefix", "t", new SqlParameter("@prefix", prefix + "%"));
+            string sql = "";
+            for (DateTime m = new DateTime(begin.Year, begin.Month, 1); m <= end; m = m.AddMonths(1))
+            {
+                string name = prefix + m.ToString("yyyyMM");
+                if (tables != null && tables.Select("TABLE_NAME='" + name + "'").Length > 0)
+                    sql += (sql.Length > 0 ? " union all " : "") + "select " + columns + " from " + name;
+            }
+            return sql;
+        }
+
+        /// <summary>
         /// 时间段内的定位记录（HISTORYINFOyyyyMM 各月表，不存在的月表跳过），按车辆、时间排序；car 为 null 时所有车辆
         /// </summary>
         public static DataTable positions(DateTime begin, DateTime end, string car)
         {
-            DataTable tables = publicVar.mySql.GetDataTable("select TABLE_NAME from INFORMATION_SCHEMA.TABLES where TABLE_NAME like 'HISTORYINFO%'", "t");
-            string sql = "";
-            for (DateTime m = new DateTime(begin.Year, begin.Month, 1); m <= end; m = m.AddMonths(1))
-            {
-                string name = "HISTORYINFO" + m.ToString("yyyyMM");
-                if (tables != null && tables.Select("TABLE_NAME='" + name + "'").Length > 0)
-                    sql += (sql.Length > 0 ? " union all " : "") + "select vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,DIRECTION,STATUS from " + name;
-            }
+            string sql = monthTables("HISTORYINFO", "vehicleno,alarmtime,LONGITUDE,LATITUDE,SPEED,DIRECTION,STATUS", begin, end);
             if (sql.Length < 1) return new DataTable();
             List<SqlParameter> ps = new List<SqlParameter>();
             ps.Add(new SqlParameter("@begin", begin));
